@@ -28,7 +28,7 @@ internal partial class Module1
 	public extern unsafe static void* _getFiberPtrId();
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public extern static void _amsg_exit(int p0);
 
@@ -37,112 +37,112 @@ internal partial class Module1
 	public extern static void __security_init_cookie();
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public extern static void Sleep(uint p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public extern static void apw(System.String p0, System.Exception p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public extern static void apw(System.String p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public extern static void apx();
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public extern static void apy(System.Exception p0, System.Exception p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public extern static void apz(System.EventHandler p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public extern static void _cexit();
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public extern static void terminate();
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void* _encode_pointer(void* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void* _decode_pointer(void* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void* _encoded_null();
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbl.SString* aqb(sbl.SString* p0, sbl.SString* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static uint aqc(OwnedBuffer* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static uint aqd(OwnedBuffer* p0, OwnedBuffer* p1, uint p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static OwnedBuffer* aqe(OwnedBuffer* p0, OwnedBuffer* p1, uint p2, uint p3);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbyte* aqf(std.exception* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void aqg(std.exception* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static std.exception* aqh(std.exception* p0, std.exception* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static std.exception* aqh(std.exception* p0, sbyte** p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbyte* aqi(std.cg* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static std.cg* aqj(std.cg* p0, std.cg* p1);
 
@@ -151,205 +151,205 @@ internal partial class Module1
 	public unsafe extern static HINSTANCE__* aqk(ATL.CAtlBaseModule* p0, int p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static HRSRC__* FindResourceExW(HINSTANCE__* p0, char* p1, char* p2, ushort p3);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void* LoadResource(HINSTANCE__* p0, HRSRC__* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void* LockResource(void* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static uint SizeofResource(HINSTANCE__* p0, HRSRC__* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public extern static void _invalid_parameter_noinfo();
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	public unsafe extern static bool aql(OwnedBuffer* p0, OwnedBuffer* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void aqm(std.cg* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static std.cg* aqj(std.cg* p0, sbyte* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static std.exception* aqh(std.exception* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static HRSRC__* FindResourceW(HINSTANCE__* p0, char* p1, char* p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int OleRun(IUnknown* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int CoCreateInstance(_GUID* p0, IUnknown* p1, uint p2, _GUID* p3, void** p4);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int aqn(sbl.SString* p0, char* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	public unsafe extern static bool aqo(OwnedBuffer* p0, OwnedBuffer* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static OwnedBuffer* aqp(OwnedBuffer* p0, uint p1, uint p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbl.SString* aqb(sbl.SString* p0, OwnedBuffer* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	public unsafe extern static bool aqo(OwnedBuffer* p0, char* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static char* aqr(sbl.SPathName* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbl.SString* aqs(sbl.SString* p0, char* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int aqt(sbl.SPathName* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void aqu(sbl.SPathName* p0, sbl.SPathName* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void aqv(sbl.SPathName* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbl.SPathName* aqw(sbl.SPathName* p0, char* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int SafeArrayGetElement(tagSAFEARRAY* p0, int* p1, void* p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int aqx(sbl.SString* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int aqy(sbl.SString* p0, char* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void __CxxUnregisterExceptionObject(void* p0, int p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public extern static int __CxxQueryExceptionSize();
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int __CxxDetectRethrow(void* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int __CxxRegisterExceptionObject(void* p0, void* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int CLSIDFromProgID(char* p0, _GUID* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void aqz(HINSTANCE__* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static HINSTANCE__* ara();
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void arb(OwnedBuffer* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static char* arc(OwnedBuffer* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbl.SString* aqb(sbl.SString* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void ard(sbl.SString* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbl.SString* aqb(sbl.SString* p0, char* p1);
 
@@ -358,77 +358,77 @@ internal partial class Module1
 	public unsafe extern static void _com_issue_errorex(int p0, IUnknown* p1, _GUID* p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void* HeapAlloc(void* p0, uint p1, uint p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int lstrlenW(char* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static uint FormatMessageW(uint p0, void* p1, uint p2, uint p3, char* p4, uint p5, sbyte** p6);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int HeapFree(void* p0, uint p1, void* p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void* GetProcessHeap();
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int VariantClear(tagVARIANT* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void VariantInit(tagVARIANT* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void are(void* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void SysFreeString(char* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void* @new(uint p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int InterlockedDecrement(int* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int InterlockedIncrement(int* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int memcpy_s(void* p0, uint p1, void* p2, uint p3);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static char* SysAllocString(char* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void delete(void* p0);
 
@@ -437,325 +437,325 @@ internal partial class Module1
 	public extern static void _com_issue_error(int p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static OwnedBuffer* arf(OwnedBuffer* p0, OwnedBuffer* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static OwnedBuffer* arf(OwnedBuffer* p0, char* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	public unsafe extern static bool arg(OwnedBuffer* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int arh(OwnedBuffer* p0, char* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static OwnedBuffer* ari(OwnedBuffer* p0, OwnedBuffer* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static OwnedBuffer* ari(OwnedBuffer* p0, char* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static OwnedBuffer* ari(OwnedBuffer* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static uint aqd(OwnedBuffer* p0, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U2)] char p1, uint p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public extern static int _purecall();
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int vswprintf_s(char* p0, uint p1, char* p2, sbyte* p3);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int _vscwprintf(char* p0, sbyte* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int memmove_s(void* p0, uint p1, void* p2, uint p3);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void* malloc(uint p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void free(void* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void ark(sbl.SString* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbl.SString* aqs(sbl.SString* p0, OwnedBuffer* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void arl(sbl.SPathName* p0, char* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static char* arm(sbl.SPathName* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbl.SPathName* arn(sbl.SPathName* p0, sbl.SPathName* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void aro(sbl.SPathName* p0, sbl.SString* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbl.SPathName* arn(sbl.SPathName* p0, sbl.SString* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void arp(u2dll.CeErrorList* p0, sbl.SString* p1, u2dll.CeError.Severity p2, u2dll.Cu2Entity* p3);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2.ITtdModelAccess* arq();
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static OwnedBuffer* arr(OwnedBuffer* p0, char* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static std.ec.ee* ars(std.ec* p0, std.ec.ee* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static std.ec.ee* art(std.ec* p0, std.ec.ee* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static uint aru(std.ec* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2.AgentParameter** arv(std.ec* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static std.ef._Node** arw(std.ef._Node* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2.AgentParameter** arx(std.ef._Node* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSegment* arz(u2dll.CeInstance* p0, u2dll.CeMetaClass* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void* LocalFree(void* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void asa(u2.AgentParameter* p0, int p1, u2.AgentParameter._Integer p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void asa(u2.AgentParameter* p0, char* p1, u2.AgentParameter._String p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static OwnedBuffer* arr(OwnedBuffer* p0, OwnedBuffer* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	public unsafe extern static bool asb(u2dll.CeSegment* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	public unsafe extern static bool asc(u2dll.CeInstance* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void asd(u2dll.CeIdent* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeIdent* ase(u2dll.CeIdent* p0, u2dll.CeIdent* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeUntypedLink* asf(u2dll.CeUntypedLink* p0, u2dll.CeSegment* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2.IUnknown* asg(u2dll.Cu2Entity* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2.IUnknown* avv(u2dll.Cu2Entity* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeInstance* ash(u2dll.Cu2InstanceExpr* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeInstance* avw(u2dll.Cu2InstanceExpr* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeMetaClass* asi(u2dll.Cu2InstanceExpr* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int asj(u2dll.Cu2InstanceExpr* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSharedMultiLink* ask(u2dll.Cu2InstanceExpr* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSharedMultiLink* avx(u2dll.Cu2InstanceExpr* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeInstance* asl(u2dll.Cu2Dependency* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeInstance* avy(u2dll.Cu2Dependency* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeMetaClass* asm(u2dll.Cu2Dependency* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int asn(u2dll.Cu2Dependency* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSharedMultiLink* aso(u2dll.Cu2Dependency* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSharedMultiLink* avz(u2dll.Cu2Dependency* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeInstance* asp(u2dll.Cu2Ident* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeInstance* awa(u2dll.Cu2Ident* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeMetaClass* asq(u2dll.Cu2Ident* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int asr(u2dll.Cu2Ident* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeInstance* ass(u2dll.Cu2Artifact* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeInstance* awb(u2dll.Cu2Artifact* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeMetaClass* ast(u2dll.Cu2Artifact* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static int asu(u2dll.Cu2Artifact* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSharedMultiLink* asv(u2dll.Cu2Artifact* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSharedMultiLink* awc(u2dll.Cu2Artifact* p0);
 
@@ -776,28 +776,28 @@ internal partial class Module1
 	public unsafe extern static void* asz(u2dll.Cu2Ident* p0, uint p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void ata(std.em* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static std.em* atb(std.em* p0, int p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void atc(std.em* p0, char* p1, int p2, int p3);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	public unsafe extern static bool atd(std.em* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void ate(std.em* p0);
 
@@ -870,250 +870,250 @@ internal partial class Module1
 	public unsafe extern static void* atv(u2dll.Cu2Artifact* p0, uint p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSegment* atw(u2dll.Cu2Artifact* p0, u2dll.CeMetaClass* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSegment* awd(u2dll.Cu2Artifact* p0, u2dll.CeMetaClass* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSegment* atx(u2dll.Cu2InstanceExpr* p0, u2dll.CeMetaClass* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSegment* awe(u2dll.Cu2InstanceExpr* p0, u2dll.CeMetaClass* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSegment* aty(u2dll.Cu2Dependency* p0, u2dll.CeMetaClass* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSegment* awf(u2dll.Cu2Dependency* p0, u2dll.CeMetaClass* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSharedMultiLink* atz(u2dll.CeInstance* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSharedMultiLink* awg(u2dll.CeInstance* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSegment* aua(u2dll.Cu2Ident* p0, u2dll.CeMetaClass* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSegment* awh(u2dll.Cu2Ident* p0, u2dll.CeMetaClass* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void aub(u2dll.CeUntypedLink* p0, u2dll.CeUntypedLink* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	public unsafe extern static bool auc(u2dll.CeSharedMultiLink* p0, u2dll.CeMetaFeature* p1, void* p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeUntypedLink* asf(u2dll.CeUntypedLink* p0, u2dll.CeUntypedLink* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void aud(u2dll.CeSharedMultiLink* p0, u2dll.CeMetaFeature* p1, void* p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void aue(u2dll.CeUntypedLink* p0, u2dll.CeSegment* p1, u2dll.CeSegment* p2, u2dll.CeMetaFeature* p3);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void* auf(u2dll.Cu2Ident* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void aug(u2dll.CeSharedSingleLink* p0, u2dll.CeMetaFeature* p1, void* p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void auh(u2dll.CeUntypedLink* p0, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	public unsafe extern static bool aui(u2dll.CeIdent* p0, char* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.Cu2Expression* auj(u2dll.Cu2InstanceExpr* p0, sbl.SString* p1, int p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void auk(u2dll.Cu2Ident* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void aul(u2dll.Cu2Dependency* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void aum(u2dll.Cu2InstanceExpr* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void aun(u2dll.Cu2Artifact* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.Cu2Ident* auo(u2dll.Cu2Ident* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.Cu2Dependency* aup(u2dll.Cu2Dependency* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	public unsafe extern static bool auq(u2dll.Cu2InstanceExpr* p0, sbl.SString* p1, sbl.SString* p2, u2dll.Cu2Changer* p3);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbl.SString* aur(sbl.SString* p0, sbl.SString* p1, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool p2, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U2)] char p3, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool p4);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeGuid* aus(u2dll.CeGuid* p0, sbl.SString* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.Cu2InstanceExpr* aut(u2dll.Cu2InstanceExpr* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeIdent* auu(u2dll.CeIdent* p0, char* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.Cu2Artifact* auv(u2dll.Cu2Artifact* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeIdent* auu(u2dll.CeIdent* p0, sbl.SString* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static char* auw(sbl.SPathName* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbl.SPathName* aqw(sbl.SPathName* p0, sbl.SString* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.Cu2InstanceExpr* aux(u2dll.Cu2Element* p0, char* p1, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbl.SString* auy(u2dll.Cu2StringValue* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSharedSingleLink* auz(u2dll.CeInstance* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void ava(u2dll.CeUntypedLink* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void avb(u2dll.CeUntypedLink* p0, u2dll.Cu2Ident* p1, u2dll.CeMetaFeature* p2, u2dll.CeSegment* p3);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void avc(u2dll.CeUntypedLink* p0, u2dll.CeSegment* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void avd(u2dll.CeUntypedLink* p0, u2dll.CeGuid* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static u2dll.CeSegment* ave(u2dll.CeUntypedLink* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void avf(u2dll.CeGuid* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void avg(sbl.SblHandleResourceDLL* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbl.SblHandleResourceDLL* avh(sbl.SblHandleResourceDLL* p0, char* p1, HINSTANCE__** p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static void avi(sbl.SblResourceHandler* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbl.SblResourceHandler* avj(sbl.SblResourceHandler* p0, uint p1, uint p2);
 

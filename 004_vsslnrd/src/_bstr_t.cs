@@ -8,6 +8,11 @@ using Microsoft.VisualC;
 [DebugInfoInPDB]
 internal struct _bstr_t
 {
+    /// <summary>
+    /// The reference-counted holder behind the handle: the BSTR, its narrow copy and the count.
+    /// </summary>
+    [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct Data_t { }
+
     [SpecialName]
     unsafe public static void AssignFrom(_bstr_t * p, _bstr_t * s)
     {
@@ -16,7 +21,7 @@ internal struct _bstr_t
       int t =  *((int *)s);
       *((int *)p) = t;
       if (t != 0)
-        Module1.InterlockedIncrement(t + 8);
+        Module1.InterlockedIncrement((int*) (t + 8));
     }
 
     [SpecialName]
@@ -26,7 +31,7 @@ internal struct _bstr_t
       // A null handle is skipped, and zeroing afterwards makes a second Release a no-op.
       if (s != 0)
       {
-        Module1.ReleaseBstrData((uint) s);
+        Module1.ReleaseBstrData((_bstr_t.Data_t*) s);
         *((int *)p) = 0;
       }
     }
