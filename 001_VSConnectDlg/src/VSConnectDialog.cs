@@ -46,10 +46,10 @@ namespace VSConnectDlg
             // refill.
             this.m_nSelectedIndex = -1;
 
-            // Reads the begin and end pointers stored 4 and 8 bytes into the native vector; each
+            // Reads the begin and end pointers stored one and two pointer widths into the native vector; each
             // element is a null-terminated UTF-16 string.
-            char** first = *(char***)((byte*)elements + 4);
-            char** last = *(char***)((byte*)elements + 8);
+            char** first = *(char***)((byte*)elements + IntPtr.Size);
+            char** last = *(char***)((byte*)elements + 2 * IntPtr.Size);
             // A null begin pointer means an empty vector, so count is zero. Otherwise count is the
             // pointer difference, e.g. end - begin of 3 pointers gives 3.
             uint count = (first == null) ? 0u : (uint)(last - first);
