@@ -13,8 +13,8 @@ namespace TauG2IntegrationAddin
             {
                 Globals vGlobals = proj.Globals;
                 // A non-string value fails this cast, and the catch then leaves val as the empty
-                // string.
-                val = (string)vGlobals.get_VariableValue(name);
+                // string. A variable never set reads as null, which is kept as the empty string too.
+                val = (string)vGlobals[name] ?? "";
             }
             catch(Exception e)
             {
@@ -27,7 +27,7 @@ namespace TauG2IntegrationAddin
         {
             try {
                 Globals vGlobals = proj.Globals;
-                vGlobals.set_VariableValue(name, val);            
+                vGlobals[name] = val;            
                 vGlobals.set_VariablePersists(name, bPersists);
             }
             catch(Exception e)
@@ -51,7 +51,7 @@ namespace TauG2IntegrationAddin
                     return;
 
                 // The variable is blanked rather than removed, so Get then reads it as empty.
-                vGlobals.set_VariableValue(name, "");
+                vGlobals[name] = "";
             }
             catch (Exception e)
             {

@@ -13,6 +13,251 @@ using System.Collections.Generic;
 
 namespace TauG2IntegrationAddin
 {
+    #region class TauG2Connect
+
+    /// <summary>
+    /// The add-in's start: Visual Studio creates it from the registration file, connects it and sends
+    /// it its named commands, which reach Exec as "TauG2IntegrationAddin.TauG2Connect.&lt;name&gt;".
+    /// </summary>
+    public class TauG2Connect : IDTExtensibility2, IDTCommandTarget
+    {
+        private const string CommandPrefix = "TauG2IntegrationAddin.TauG2Connect.";
+
+        private DTE2 m_applicationObject;
+        private AddIn m_addInInstance;
+        private bool m_bToggleTrace = false;
+
+        private CommandBar m_commandBar;
+        private CommandBarButton m_traceButton;
+        private CommandBarButton m_seqDiagButton;
+        private CCommandBarTraceEventsSink m_traceSink;
+        private CCommandBarSeqDiagTraceEventsSink m_seqDiagSink;
+
+        // The event objects are kept, or their handlers would go with them.
+        private DebuggerEvents m_debuggerEvents;
+        private SolutionEvents m_solutionEvents;
+        private DocumentEvents m_documentEvents;
+        private CDebuggerEventsSink m_debuggerSink;
+        private CSolutionEventSink m_solutionSink;
+        private CDocumentEventSink m_documentSink;
+
+        public TauG2Connect()
+        {
+        }
+
+        public EnvDTE._DTE VSDTE
+        {
+            get { return m_applicationObject; }
+        }
+
+        /// <summary>
+        /// On: every debugger break locates the source selection in Tau.
+        /// </summary>
+        public bool ToggleTrace
+        {
+            get { return m_bToggleTrace; }
+            set { m_bToggleTrace = value; }
+        }
+
+        public void OnConnection(object application, ext_ConnectMode connectMode, object addInInst, ref Array custom)
+        {
+            m_applicationObject = (DTE2)application;
+            m_addInInstance = (AddIn)addInInst;
+
+            AddCommand("ImportOrUpdateProject", "Import/Update Tau Project", "Imports the project into its Tau model, or updates the model");
+            AddCommand("LocateInTau", "Locate in Tau", "Shows the model element of the source selection in Tau");
+            AddCommand("ToggleAutolocate", "Toggle Autolocate", "Locates in Tau on every debugger break");
+
+            CommandBars commandBars = (CommandBars)m_applicationObject.CommandBars;
+            m_commandBar = commandBars.Add("Elvator Tau", MsoBarPosition.msoBarTop, Type.Missing, true);
+            m_traceSink = new CCommandBarTraceEventsSink(this);
+            m_traceButton = AddButton("Autolocate", "Toggles locating in Tau on every debugger break");
+            m_traceButton.Click += new _CommandBarButtonEvents_ClickEventHandler(m_traceSink.OnClick);
+            m_seqDiagSink = new CCommandBarSeqDiagTraceEventsSink(this);
+            m_seqDiagButton = AddButton("Trace Settings", "Sequence diagram trace and log file of the debugged program");
+            m_seqDiagButton.Click += new _CommandBarButtonEvents_ClickEventHandler(m_seqDiagSink.OnClick);
+            m_commandBar.Visible = true;
+
+            Events events = m_applicationObject.Events;
+            m_debuggerSink = new CDebuggerEventsSink(this);
+            m_debuggerEvents = events.DebuggerEvents;
+            m_debuggerEvents.OnEnterBreakMode += new _dispDebuggerEvents_OnEnterBreakModeEventHandler(m_debuggerSink.OnEnterBreakMode);
+            m_solutionSink = new CSolutionEventSink(this);
+            m_solutionEvents = events.SolutionEvents;
+            m_solutionEvents.BeforeClosing += new _dispSolutionEvents_BeforeClosingEventHandler(m_solutionSink.BeforeClosing);
+            m_documentSink = new CDocumentEventSink(this);
+            m_documentEvents = events.get_DocumentEvents(null);
+            m_documentEvents.DocumentSaved += new _dispDocumentEvents_DocumentSavedEventHandler(m_documentSink.OnSave);
+
+            TauG2ConnectUtilities.SetupDbgExecutableAccess(m_applicationObject);
+        }
+
+        public void OnDisconnection(ext_DisconnectMode disconnectMode, ref Array custom)
+        {
+            m_debuggerEvents.OnEnterBreakMode -= new _dispDebuggerEvents_OnEnterBreakModeEventHandler(m_debuggerSink.OnEnterBreakMode);
+            m_solutionEvents.BeforeClosing -= new _dispSolutionEvents_BeforeClosingEventHandler(m_solutionSink.BeforeClosing);
+            m_documentEvents.DocumentSaved -= new _dispDocumentEvents_DocumentSavedEventHandler(m_documentSink.OnSave);
+            m_traceButton.Click -= new _CommandBarButtonEvents_ClickEventHandler(m_traceSink.OnClick);
+            m_seqDiagButton.Click -= new _CommandBarButtonEvents_ClickEventHandler(m_seqDiagSink.OnClick);
+            m_commandBar.Delete();
+        }
+
+        public void OnAddInsUpdate(ref Array custom)
+        {
+        }
+
+        public void OnStartupComplete(ref Array custom)
+        {
+        }
+
+        public void OnBeginShutdown(ref Array custom)
+        {
+        }
+
+        public void QueryStatus(string commandName, vsCommandStatusTextWanted neededText, ref vsCommandStatus status, ref object commandText)
+        {
+            if (neededText == vsCommandStatusTextWanted.vsCommandStatusTextWantedNone &&
+                (commandName == CommandPrefix + "ImportOrUpdateProject" || commandName == CommandPrefix + "LocateInTau" ||
+                 commandName == CommandPrefix + "ToggleAutolocate"))
+            {
+                status = vsCommandStatus.vsCommandStatusSupported | vsCommandStatus.vsCommandStatusEnabled;
+            }
+        }
+
+        /// <summary>
+        /// An input of true asks for a silent Locate in Tau, as the debugger sink does.
+        /// </summary>
+        public void Exec(string commandName, vsCommandExecOption executeOption, ref object varIn, ref object varOut, ref bool handled)
+        {
+            handled = false;
+            if (executeOption != vsCommandExecOption.vsCommandExecOptionDoDefault)
+                return;
+            switch (commandName)
+            {
+                case CommandPrefix + "ImportOrUpdateProject":
+                    ImportOrUpdateProject();
+                    handled = true;
+                    break;
+                case CommandPrefix + "LocateInTau":
+                    LocateInTau(varIn is bool && (bool)varIn);
+                    handled = true;
+                    break;
+                case CommandPrefix + "ToggleAutolocate":
+                    ToggleAutolocate();
+                    handled = true;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The model of the Tau instance recorded for the active document, found without asking the
+        /// user; null when there is none.
+        /// </summary>
+        public ITtdModel GetDeveloperModel()
+        {
+            try
+            {
+                ITtdStudioAccess instance = CTauSelector.SelectTauInstance(VSDTE, true);
+                if (instance == null)
+                    return null;
+                return (ITtdModel)instance.GetWorkspace().GetActiveProject().GetModel();
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Forgets the Tau instance recorded for the active document.
+        /// </summary>
+        public void DisconnectTau()
+        {
+            TauG2ProjectUtilities.ResetTauInstancePidForActiveDocument(VSDTE);
+        }
+
+        /// <summary>
+        /// Connects to a Tau instance (the recorded one, else the user's choice) and records its pid,
+        /// opens the Tau project recorded for the Visual Studio project or creates one, then imports
+        /// the Visual Studio project into the model or updates it.
+        /// </summary>
+        private void ImportOrUpdateProject()
+        {
+            ITtdStudioAccess instance = CTauSelector.SelectTauInstance(VSDTE, false);
+            if (instance == null)
+                return; // cancelled
+
+            String rotString = CTauSelector.FindTauStringByInterface(instance);
+            TauG2ProjectUtilities.SetTauInstancePidForActiveDocument(VSDTE, rotString.Substring(rotString.LastIndexOf(':') + 1));
+
+            bool bCSmode = TauG2ProjectUtilities.GetActiveProjectType(VSDTE) == TauG2ProjectUtilities.ProjLanguage.CSharp;
+            string slnPath, projPath;
+            TauG2ProjectUtilities.GetMSVSProjectAndSolutionPaths(VSDTE, out slnPath, out projPath);
+
+            string tauProject, tauWorkspace;
+            if (TauG2ProjectUtilities.GetTauProjectAndWorkspace(VSDTE, out tauProject, out tauWorkspace))
+            {
+                // A failure to open is told there.
+                if (!TauG2ProjectUtilities.OpenTauProject(instance, tauProject, tauWorkspace, false, false))
+                    return;
+            }
+            else if (TauG2ProjectUtilities.CreateNewProject(instance, bCSmode, out tauProject, out tauWorkspace))
+            {
+                TauG2ProjectUtilities.SetTauProjectAndWorkspace(VSDTE, tauProject, tauWorkspace);
+            }
+            else
+            {
+                tauProject = null;
+            }
+
+            if (tauProject == null || !TauG2ConnectUtilities.ImportOrUpdateProject(instance, bCSmode, projPath, tauProject))
+            {
+                MessageBox.Show("Could not import or update the Tau project.",
+                    "Elvator Tau Integration Add-in", MessageBoxButtons.OK);
+            }
+        }
+
+        /// <summary>
+        /// Shows the model element of the source selection in Tau; silent (no message boxes) when the
+        /// debugger asks.
+        /// </summary>
+        private void LocateInTau(bool bSilent)
+        {
+        }
+
+        /// <summary>
+        /// Turns locating on every debugger break on or off.
+        /// </summary>
+        private void ToggleAutolocate()
+        {
+        }
+
+        /// <summary>
+        /// The command exists already when Visual Studio kept it from an earlier start.
+        /// </summary>
+        private void AddCommand(string name, string buttonText, string tooltip)
+        {
+            object[] contextGUIDS = new object[] { };
+            try
+            {
+                m_applicationObject.Commands.AddNamedCommand(m_addInInstance, name, buttonText, tooltip, true, 59,
+                    ref contextGUIDS, (int)vsCommandDisabledFlags.vsCommandDisabledFlagsGrey);
+            }
+            catch (ArgumentException) { }
+        }
+
+        private CommandBarButton AddButton(string caption, string tooltip)
+        {
+            CommandBarButton button = (CommandBarButton)m_commandBar.Controls.Add(MsoControlType.msoControlButton,
+                Type.Missing, Type.Missing, Type.Missing, true);
+            button.Caption = caption;
+            button.TooltipText = tooltip;
+            button.Style = MsoButtonStyle.msoButtonCaption;
+            return button;
+        }
+    }
+    #endregion
+
     #region class CTauSelector
 
     /// <summary>

@@ -1,0 +1,230 @@
+// Stand-in for Visual Studio as it hosts an add-in: one solution with its projects, add-ins loaded
+// from their registration files (.AddIn), and the automation objects the add-in calls (DTE, solution,
+// projects and their globals, active document and selection, command window, debugger, status bar,
+// commands, command bars and events). The host's actions raise what Visual Studio would.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Xml;
+using EnvDTE;
+using EnvDTE80;
+using Extensibility;
+using Microsoft.VisualStudio.CommandBars;
+
+namespace VisualStudio
+{
+    public class CVisualStudio
+    {
+        const string CommandWindowKind = "{28836128-FC2C-11D2-A433-00C04F72D18A}";
+
+        CAutomationObject m_cDTE = new CAutomationObject(typeof(DTE2));
+        CAutomationObject m_cCommandWindow = new CAutomationObject(typeof(CommandWindow));
+        CAutomationObject m_cDebuggerEvents = new CAutomationObject(typeof(DebuggerEvents));
+        CAutomationObject m_cSolutionEvents = new CAutomationObject(typeof(SolutionEvents));
+        CAutomationObject m_cDocumentEvents = new CAutomationObject(typeof(DocumentEvents));
+        List<Project> m_lProjects = new List<Project>();
+        Document m_cActiveDocument;
+        string m_strStatusText = "";
+        dbgDebugMode m_eDebugMode = dbgDebugMode.dbgDesignMode;
+        /// <summary>The add-ins' named commands by full name.</summary>
+        Dictionary<string, IDTCommandTarget> m_mapCommands = new Dictionary<string, IDTCommandTarget>();
+        /// <summary>The toolbar buttons by caption.</summary>
+        Dictionary<string, CAutomationObject> m_mapButtons = new Dictionary<string, CAutomationObject>();
+        List<IDTExtensibility2> m_lAddIns = new List<IDTExtensibility2>();
+
+        /// <summary>
+        /// Opens the solution with its projects; a project's kind follows its file's extension.
+        /// </summary>
+        public CVisualStudio(string solution, params string[] projects)
+        {
+            foreach (string project in projects)
+                m_lProjects.Add(NewProject(project));
+            object projectsObject = new CAutomationObject(typeof(Projects))
+                .On("Item", a => m_lProjects[Convert.ToInt32(a[0]) - 1])
+                .On("get_Count", a => m_lProjects.Count).Object;
+            object solutionObject = new CAutomationObject(typeof(Solution))
+                .On("get_FullName", a => solution)
+                .On("get_Projects", a => projectsObject).Object;
+            object windowsObject = new CAutomationObject(typeof(Windows))
+                .On("Item", a => {
+                    if ((string)a[0] != CommandWindowKind)
+                        throw new ArgumentException("Value does not fall within the expected range.");
+                    return new CAutomationObject(typeof(Window)).On("get_Object", b => m_cCommandWindow.Object).Object;
+                }).Object;
+            object debuggerObject = new CAutomationObject(typeof(Debugger))
+                .On("get_CurrentMode", a => m_eDebugMode).Object;
+            object statusBarObject = new CAutomationObject(typeof(StatusBar))
+                .On("get_Text", a => m_strStatusText)
+                .On("set_Text", a => m_strStatusText = (string)a[0])
+                .On("Clear", a => m_strStatusText = "")
+                .On("Highlight", a => null).Object;
+            object eventsObject = new CAutomationObject(typeof(Events))
+                .On("get_DebuggerEvents", a => m_cDebuggerEvents.Object)
+                .On("get_SolutionEvents", a => m_cSolutionEvents.Object)
+                .On("get_DocumentEvents", a => m_cDocumentEvents.Object).Object;
+            m_cDTE.On("get_Solution", a => solutionObject)
+                .On("get_ActiveDocument", a => m_cActiveDocument)
+                .On("get_Windows", a => windowsObject)
+                .On("get_Debugger", a => debuggerObject)
+                .On("get_StatusBar", a => statusBarObject)
+                .On("get_Events", a => eventsObject)
+                .On("get_Commands", a => new CAutomationObject(typeof(Commands)).On("AddNamedCommand", AddNamedCommand).Object)
+                .On("get_CommandBars", a => new CAutomationObject(typeof(CommandBars)).On("Add", AddCommandBar).Object)
+                .On("ExecuteCommand", a => { ExecuteCommand((string)a[0], (string)a[1]); return null; });
+        }
+
+        public DTE2 DTE { get { return (DTE2)m_cDTE.Object; } }
+
+        public string StatusBarText { get { return m_strStatusText; } }
+
+        /// <summary>
+        /// Loads the add-in its registration file names (the assembly beside the file) and connects it.
+        /// </summary>
+        public IDTExtensibility2 LoadAddIn(string registrationFile)
+        {
+            XmlDocument registration = new XmlDocument();
+            registration.Load(registrationFile);
+            XmlNamespaceManager ns = new XmlNamespaceManager(registration.NameTable);
+            ns.AddNamespace("e", "http://schemas.microsoft.com/AutomationExtensibility");
+            string assembly = registration.SelectSingleNode("/e:Extensibility/e:Addin/e:Assembly", ns).InnerText;
+            string className = registration.SelectSingleNode("/e:Extensibility/e:Addin/e:FullClassName", ns).InnerText;
+            string folder = Path.GetDirectoryName(Path.GetFullPath(registrationFile));
+            IDTExtensibility2 addIn = (IDTExtensibility2)Assembly.LoadFrom(Path.Combine(folder, assembly)).CreateInstance(className);
+            object addInObject = new CAutomationObject(typeof(AddIn))
+                .On("get_ProgID", a => className)
+                .On("get_Object", a => addIn).Object;
+            Array custom = new object[0];
+            addIn.OnConnection(DTE, ext_ConnectMode.ext_cm_AfterStartup, addInObject, ref custom);
+            m_lAddIns.Add(addIn);
+            return addIn;
+        }
+
+        /// <summary>
+        /// Runs a named command as DTE.ExecuteCommand does: the add-in that added it is asked for its
+        /// status, then executes it with the arguments as its input.
+        /// </summary>
+        public void ExecuteCommand(string name, string args)
+        {
+            if (!m_mapCommands.ContainsKey(name))
+                throw new ArgumentException("Command \"" + name + "\" is not valid.");
+            IDTCommandTarget target = m_mapCommands[name];
+            vsCommandStatus status = vsCommandStatus.vsCommandStatusUnsupported;
+            object text = null;
+            target.QueryStatus(name, vsCommandStatusTextWanted.vsCommandStatusTextWantedNone, ref status, ref text);
+            if ((status & vsCommandStatus.vsCommandStatusEnabled) == 0)
+                throw new InvalidOperationException("Command \"" + name + "\" is not available.");
+            object input = args;
+            object output = null;
+            bool handled = false;
+            target.Exec(name, vsCommandExecOption.vsCommandExecOptionDoDefault, ref input, ref output, ref handled);
+        }
+
+        /// <summary>
+        /// Makes the file the active document of the first project, the caret at the line and column.
+        /// </summary>
+        public void OpenDocument(string path, int line, int column)
+        {
+            object selection = new CAutomationObject(typeof(TextSelection))
+                .On("get_CurrentLine", a => line)
+                .On("get_CurrentColumn", a => column).Object;
+            object projectItem = new CAutomationObject(typeof(ProjectItem))
+                .On("get_ContainingProject", a => m_lProjects[0]).Object;
+            m_cActiveDocument = (Document)new CAutomationObject(typeof(Document))
+                .On("get_FullName", a => path)
+                .On("get_ProjectItem", a => projectItem)
+                .On("get_Selection", a => selection).Object;
+        }
+
+        public void SaveDocument()
+        {
+            m_cDocumentEvents.Raise("DocumentSaved", m_cActiveDocument);
+        }
+
+        public void ClickButton(string caption)
+        {
+            m_mapButtons[caption].Raise("Click", m_mapButtons[caption].Object, false);
+        }
+
+        /// <summary>
+        /// The debugger breaks; gives the execution action the handlers chose.
+        /// </summary>
+        public dbgExecutionAction EnterBreakMode()
+        {
+            object[] args = { dbgEventReason.dbgEventReasonBreakpoint, dbgExecutionAction.dbgExecutionActionDefault };
+            m_cDebuggerEvents.Raise("OnEnterBreakMode", args);
+            return (dbgExecutionAction)args[1];
+        }
+
+        public void CloseSolution()
+        {
+            m_cSolutionEvents.Raise("BeforeClosing");
+        }
+
+        /// <summary>
+        /// Visual Studio shuts down: the solution closes and the add-ins are disconnected.
+        /// </summary>
+        public void Quit()
+        {
+            CloseSolution();
+            Array custom = new object[0];
+            foreach (IDTExtensibility2 addIn in m_lAddIns)
+                addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+            m_lAddIns.Clear();
+        }
+
+        /// <summary>
+        /// A project whose globals keep the values set, with the variables marked to persist.
+        /// </summary>
+        Project NewProject(string path)
+        {
+            Dictionary<string, object> values = new Dictionary<string, object>();
+            HashSet<string> persisting = new HashSet<string>();
+            object globals = new CAutomationObject(typeof(Globals))
+                .On("get_VariableValue", a => {
+                    if (!values.ContainsKey((string)a[0]))
+                        values[(string)a[0]] = null;
+                    return values[(string)a[0]];
+                })
+                .On("set_VariableValue", a => values[(string)a[0]] = a[1])
+                .On("get_VariableExists", a => values.ContainsKey((string)a[0]))
+                .On("set_VariablePersists", a => (bool)a[1] ? persisting.Add((string)a[0]) : persisting.Remove((string)a[0])).Object;
+            string kind = path.EndsWith(".csproj") ? "{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}"
+                : path.EndsWith(".vcproj") ? "{8BC9CEB8-8B4A-11D0-8D11-00A0C91BC942}" : "";
+            return (Project)new CAutomationObject(typeof(Project))
+                .On("get_Kind", a => kind)
+                .On("get_FullName", a => path)
+                .On("get_Globals", a => globals).Object;
+        }
+
+        object AddNamedCommand(object[] a)
+        {
+            AddIn addIn = (AddIn)a[0];
+            string name = addIn.ProgID + "." + a[1];
+            if (m_mapCommands.ContainsKey(name))
+                throw new ArgumentException("Command \"" + name + "\" already exists.");
+            m_mapCommands[name] = (IDTCommandTarget)addIn.Object;
+            return new CAutomationObject(typeof(Command)).Object;
+        }
+
+        /// <summary>
+        /// A command bar whose controls are buttons, known by their caption.
+        /// </summary>
+        object AddCommandBar(object[] a)
+        {
+            List<string> captions = new List<string>();
+            object controls = new CAutomationObject(typeof(CommandBarControls))
+                .On("Add", b => {
+                    CAutomationObject button = new CAutomationObject(typeof(CommandBarButton));
+                    button.On("set_Caption", c => { captions.Add((string)c[0]); return m_mapButtons[(string)c[0]] = button; })
+                        .On("set_TooltipText", c => null)
+                        .On("set_Style", c => null);
+                    return button.Object;
+                }).Object;
+            return new CAutomationObject(typeof(CommandBar))
+                .On("get_Controls", b => controls)
+                .On("set_Visible", b => null)
+                .On("Delete", b => { captions.ForEach(c => m_mapButtons.Remove(c)); return null; }).Object;
+        }
+    }
+}
