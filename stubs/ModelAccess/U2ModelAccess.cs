@@ -261,6 +261,22 @@ namespace U2ModelAccessTypeLib
             callback.OnAfterVisitedEntity(this);
         }
 
+        /// <summary>
+        /// This entity or the first it owns, depth first, that matches; null when none does.
+        /// </summary>
+        public TtdEntity Find(Predicate<TtdEntity> match)
+        {
+            if (match(this))
+                return this;
+            foreach (KeyValuePair<string, TtdEntity> owned in Owned())
+            {
+                TtdEntity found = owned.Value.Find(match);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
         List<KeyValuePair<string, TtdEntity>> Owned()
         {
             List<KeyValuePair<string, TtdEntity>> owned = new List<KeyValuePair<string, TtdEntity>>();
@@ -418,7 +434,10 @@ namespace U2ModelAccessTypeLib
         }
 
         /// <summary>
-        /// Records the call in AgentCalls; the agent itself belongs to the tool.
+        /// Records the call in AgentCalls; the agent itself belongs to the tool, except
+        /// GetEntityFromFilePosition (slots: 0 path, 1 line, 3 entity out, 4 error text out), which
+        /// finds the entity whose values "File" (case aside, as paths on Windows) and "Line" are the
+        /// path and line.
         /// </summary>
         public virtual void InvokeAgent(ITtdEntity agent, ITtdEntity context, ref object parameters)
         {
@@ -427,6 +446,14 @@ namespace U2ModelAccessTypeLib
                 if (predefined.Value == agent)
                     strGuid = predefined.Key;
             AgentCalls.Add(new TtdAgentCall { Agent = strGuid, Context = context, Parameters = parameters });
+            if (strGuid == "@TTDFileModel@GetEntityFromFilePosition")
+            {
+                object[] slots = (object[])parameters;
+                slots[3] = Find(e => string.Equals(e.GetValue("File"), (string)slots[0], StringComparison.OrdinalIgnoreCase)
+                    && e.GetValue("Line") == slots[1].ToString());
+                if (slots[3] == null)
+                    slots[4] = "No model element was made from line " + slots[1] + " of " + slots[0] + ".";
+            }
         }
 
         public virtual void Save()

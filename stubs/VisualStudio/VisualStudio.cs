@@ -1,11 +1,14 @@
 // Stand-in for Visual Studio as it hosts an add-in: one solution with its projects, add-ins loaded
 // from their registration files (.AddIn), and the automation objects the add-in calls (DTE, solution,
 // projects and their globals, active document and selection, command window, debugger, status bar,
-// commands, command bars and events). The host's actions raise what Visual Studio would.
+// commands, command bars and events). The host's actions raise what Visual Studio would. Behind
+// Debug.EvaluateStatement is a stand-in for the debugged program: the command window shows what the
+// debugger prints for each statement, and the statements the program ran are kept.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Text;
 using System.Xml;
 using EnvDTE;
 using EnvDTE80;
@@ -27,6 +30,9 @@ namespace VisualStudio
         Document m_cActiveDocument;
         string m_strStatusText = "";
         dbgDebugMode m_eDebugMode = dbgDebugMode.dbgDesignMode;
+        bool m_bInstrumented;
+        bool m_bDllRuntime;
+        StringBuilder m_sbCommandWindowText = new StringBuilder();
         /// <summary>The add-ins' named commands by full name.</summary>
         Dictionary<string, IDTCommandTarget> m_mapCommands = new Dictionary<string, IDTCommandTarget>();
         /// <summary>The toolbar buttons by caption.</summary>
@@ -72,11 +78,20 @@ namespace VisualStudio
                 .On("get_Commands", a => new CAutomationObject(typeof(Commands)).On("AddNamedCommand", AddNamedCommand).Object)
                 .On("get_CommandBars", a => new CAutomationObject(typeof(CommandBars)).On("Add", AddCommandBar).Object)
                 .On("ExecuteCommand", a => { ExecuteCommand((string)a[0], (string)a[1]); return null; });
+            object textDocumentObject = new CAutomationObject(typeof(TextDocument))
+                .On("get_StartPoint", a => CommandWindowPoint(0))
+                .On("get_EndPoint", a => CommandWindowPoint(m_sbCommandWindowText.Length)).Object;
+            m_cCommandWindow.On("get_DTE", a => DTE)
+                .On("get_TextDocument", a => textDocumentObject)
+                .On("Clear", a => m_sbCommandWindowText.Length = 0);
         }
 
         public DTE2 DTE { get { return (DTE2)m_cDTE.Object; } }
 
         public string StatusBarText { get { return m_strStatusText; } }
+
+        /// <summary>The statements the debugged program ran, in order.</summary>
+        public readonly List<string> EvaluatedStatements = new List<string>();
 
         /// <summary>
         /// Loads the add-in its registration file names (the assembly beside the file) and connects it.
@@ -106,6 +121,11 @@ namespace VisualStudio
         /// </summary>
         public void ExecuteCommand(string name, string args)
         {
+            if (name == "Debug.EvaluateStatement")
+            {
+                EvaluateStatement(args);
+                return;
+            }
             if (!m_mapCommands.ContainsKey(name))
                 throw new ArgumentException("Command \"" + name + "\" is not valid.");
             IDTCommandTarget target = m_mapCommands[name];
@@ -144,6 +164,17 @@ namespace VisualStudio
         public void ClickButton(string caption)
         {
             m_mapButtons[caption].Raise("Click", m_mapButtons[caption].Object, false);
+        }
+
+        /// <summary>
+        /// Debugging starts; the program, instrumented or not and built with the DLL runtime or not,
+        /// stops where statements can be evaluated.
+        /// </summary>
+        public void StartDebugging(bool instrumented, bool dllRuntime)
+        {
+            m_bInstrumented = instrumented;
+            m_bDllRuntime = dllRuntime;
+            m_eDebugMode = dbgDebugMode.dbgBreakMode;
         }
 
         /// <summary>
@@ -195,6 +226,37 @@ namespace VisualStudio
                 .On("get_Kind", a => kind)
                 .On("get_FullName", a => path)
                 .On("get_Globals", a => globals).Object;
+        }
+
+        /// <summary>
+        /// The command window shows the command and what the debugger prints for the statement; the
+        /// statement runs in the debugged program only while debugging and, for a program built with
+        /// the DLL runtime, only in the TOR module's context ("{,,TOR} ").
+        /// </summary>
+        void EvaluateStatement(string statement)
+        {
+            m_sbCommandWindowText.AppendLine(">Debug.EvaluateStatement " + statement);
+            if (m_eDebugMode == dbgDebugMode.dbgDesignMode)
+                m_sbCommandWindowText.AppendLine("The expression cannot be evaluated while in design mode.");
+            else if (m_bDllRuntime && !statement.StartsWith("{,,TOR} "))
+                m_sbCommandWindowText.AppendLine("CXX0017: Error: symbol \"" + statement.Split(':')[0] + "\" not found");
+            else
+            {
+                EvaluatedStatements.Add(statement);
+                if (statement.EndsWith("isInstrumented()"))
+                    m_sbCommandWindowText.AppendLine(m_bInstrumented ? "true" : "false");
+            }
+        }
+
+        /// <summary>
+        /// A point in the command window's text at the offset; GetText gives the text up to another.
+        /// </summary>
+        object CommandWindowPoint(int offset)
+        {
+            CAutomationObject point = new CAutomationObject(typeof(EditPoint));
+            return point.On("CreateEditPoint", a => point.Object)
+                .On("get_AbsoluteCharOffset", a => offset + 1)
+                .On("GetText", a => m_sbCommandWindowText.ToString(offset, ((EditPoint)a[0]).AbsoluteCharOffset - 1 - offset)).Object;
         }
 
         object AddNamedCommand(object[] a)

@@ -25,7 +25,7 @@ namespace TauG2.Tests
         readonly CVisualStudio m_vs;
         readonly TtdStudioAccessClass m_studio;
         readonly TauG2Connect m_addin;
-        /// <summary>What each dialog (its choices) or message box (its text) showed.</summary>
+        /// <summary>What each dialog (its choices, else its title) or message box (its text) showed.</summary>
         readonly List<string> m_said = new List<string>();
 
         public TauG2ConnectTests()
@@ -33,6 +33,10 @@ namespace TauG2.Tests
             m_vs = new CVisualStudio(Path.Combine(m_folder, "App.sln"), Path.Combine(m_folder, "App.csproj"));
             m_studio = new TtdStudioAccessClass(m_folder);
             m_addin = (TauG2Connect)m_vs.LoadAddIn(Path.Combine(UserRun.Folder, "TauG2IntegrationAddin.AddIn"));
+            // A new Visual Studio session: the add-in has not read the project's Tau paths yet.
+            foreach (string name in new[] { "_TAU_ProjPath", "_TAU_WrkPath" })
+                typeof(TauG2Connect).Assembly.GetType("TauG2IntegrationAddin.TauG2ProjectUtilities")
+                    .GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, "");
         }
 
         public void Dispose()
@@ -41,10 +45,16 @@ namespace TauG2.Tests
             m_studio.Exit();
         }
 
-        /// <summary>
-        /// Runs Import/Update; the forms that show get the answers in turn, any further one is closed.
-        /// </summary>
         void ImportOrUpdate(params Action<Form>[] answers)
+        {
+            Answering(() => m_vs.ExecuteCommand("TauG2IntegrationAddin.TauG2Connect.ImportOrUpdateProject", ""), null, answers);
+        }
+
+        /// <summary>
+        /// Does the action; the forms that show get the answers in turn, any further one is closed. Goes on
+        /// answering until the condition holds (at most 10 s), for what a worker thread shows.
+        /// </summary>
+        void Answering(Action action, Func<bool> until, params Action<Form>[] answers)
         {
             Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
             HashSet<Form> seen = new HashSet<Form>();
@@ -57,12 +67,14 @@ namespace TauG2.Tests
                         return;
                     ComboBox list = form.Controls.OfType<ComboBox>().FirstOrDefault();
                     // Mono's message box keeps its text in a private field.
-                    m_said.Add(list != null ? string.Join("|", list.Items.Cast<string>())
-                        : (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    m_said.Add(list != null ? string.Join("|", list.Items.Cast<string>()) : text != null ? (string)text.GetValue(form) : form.Text);
                     (queue.Count > 0 ? queue.Dequeue() : Close)(form);
                 };
                 timer.Start();
-                m_vs.ExecuteCommand("TauG2IntegrationAddin.TauG2Connect.ImportOrUpdateProject", "");
+                action();
+                for (DateTime end = DateTime.Now.AddSeconds(10); until != null && !until() && DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                    Application.DoEvents();
             }
         }
 
@@ -71,6 +83,40 @@ namespace TauG2.Tests
         static Action<Form> Choose(string choice)
         {
             return form => { form.Controls.OfType<ComboBox>().First().SelectedItem = choice; ((Button)form.AcceptButton).PerformClick(); };
+        }
+
+        static readonly Action<Form> CheckBothAndOK = form =>
+        {
+            foreach (CheckBox box in form.Controls.OfType<CheckBox>())
+                box.Checked = true;
+            ((Button)form.Controls["OK_Button"]).PerformClick();
+        };
+
+        /// <summary>
+        /// Records the running Tau, with a new project, for the Visual Studio project; gives its model.
+        /// </summary>
+        TtdModel Connect()
+        {
+            m_studio.ExecuteNamedCommand("New.Project");
+            m_vs.DTE.Solution.Projects.Item(1).Globals["TauPid"] = m_studio.Pid.ToString();
+            return (TtdModel)m_studio.GetWorkspace().GetActiveProject().GetModel();
+        }
+
+        /// <summary>
+        /// A class in the model as the import makes it from a line of a source file.
+        /// </summary>
+        static ITtdEntity Imported(TtdModel model, string source, int line)
+        {
+            ITtdEntity entity = model.New("Class");
+            entity.SetValue("File", source);
+            entity.SetValue("Line", line.ToString());
+            model.SetEntity("OwnedMember", entity);
+            return entity;
+        }
+
+        void Locate()
+        {
+            m_vs.ExecuteCommand("TauG2IntegrationAddin.TauG2Connect.LocateInTau", "");
         }
 
         object Global(string name)
@@ -132,6 +178,84 @@ namespace TauG2.Tests
 
             Assert.Equal(new[] { NewTau + "|Elvator Tau" }, m_said);
             Assert.Equal("", Global("TauPid"));
+        }
+
+        [Fact]
+        public void LocateInTauLocatesTheEntityMadeFromTheCaretsLineElseSaysWhyNot()
+        {
+            string source = Path.Combine(m_folder, "Form1.cs");
+            m_vs.OpenDocument(source, 12, 5);
+            Answering(Locate, null);
+
+            Assert.Equal(new[] { "Tau Developer is not running" }, m_said);
+
+            TtdModel model = Connect();
+            ITtdEntity entity = Imported(model, source, 12);
+            Answering(Locate, null);
+            m_vs.OpenDocument(source, 13, 1);
+            Answering(Locate, null);
+
+            Assert.Equal(new[] { entity }, model.LocatedEntities);
+            Assert.Equal("Cannot resolve source reference", m_vs.StatusBarText);
+            Assert.Equal(((object[])model.AgentCalls.Last().Parameters)[4], m_said.Last());
+            Assert.Equal(2, m_said.Count);
+        }
+
+        [Fact]
+        public void WithAutolocateOnEveryBreakLocatesSilentlyAndExecutionGoesOn()
+        {
+            TtdModel model = Connect();
+            string source = Path.Combine(m_folder, "Form1.cs");
+            ITtdEntity entity = Imported(model, source, 12);
+            m_vs.OpenDocument(source, 12, 1);
+            m_vs.ExecuteCommand("TauG2IntegrationAddin.TauG2Connect.ToggleAutolocate", "");
+
+            EnvDTE.dbgExecutionAction action = 0;
+            Answering(() => { action = m_vs.EnterBreakMode(); m_vs.OpenDocument(source, 13, 1); m_vs.EnterBreakMode(); }, null);
+
+            Assert.Equal(EnvDTE.dbgExecutionAction.dbgExecutionActionGo, action);
+            Assert.Equal(new[] { entity }, model.LocatedEntities);
+            Assert.Empty(m_said);
+            Assert.Equal("", m_vs.StatusBarText);
+
+            m_vs.ClickButton("Autolocate");
+            m_vs.OpenDocument(source, 12, 1);
+            m_vs.EnterBreakMode();
+            Assert.Single(model.LocatedEntities);
+        }
+
+        [Fact]
+        public void TraceSettingsAreSentToAnInstrumentedProgramWithTheTorPrefixForTheDllRuntime()
+        {
+            Connect();
+            m_vs.DTE.Solution.Projects.Item(1).Globals["TauProjectLocation"] = @"C:\Tau\App.ttp";
+            string[] settings = { "tor::meta::eventManager.deleteAllHostTracers()", "tor::meta::eventManager.createNewHostTracer()",
+                "tor::meta::eventManager.setActive(true)", @"tor::meta::eventManager.createNewLogFile(""C:\\Tau\\App.DebugLog.u2p"")" };
+
+            m_vs.StartDebugging(true, false);
+            Answering(() => m_vs.ClickButton("Trace Settings"), () => m_vs.EvaluatedStatements.Count == 5, CheckBothAndOK);
+            Assert.Equal(new[] { "tor::meta::theApplication->isInstrumented()" }.Concat(settings), m_vs.EvaluatedStatements);
+
+            m_vs.EvaluatedStatements.Clear();
+            m_vs.StartDebugging(true, true);
+            Answering(() => m_vs.ClickButton("Trace Settings"), () => m_vs.EvaluatedStatements.Count == 4, CheckBothAndOK);
+            Assert.Equal(settings.Select(s => "{,,TOR} " + s), m_vs.EvaluatedStatements);
+        }
+
+        [Fact]
+        public void TraceDialogIsDisabledWithoutATauProjectAndSendsNothingInDesignMode()
+        {
+            string enabled = null;
+            Answering(() => m_vs.ClickButton("Trace Settings"), null,
+                form => { enabled = string.Join(" ", form.Controls.Cast<Control>().Where(c => c.Enabled).Select(c => c.Name)); form.Close(); });
+            Assert.Equal("Cancel_Button OK_Button", enabled);
+
+            m_vs.DTE.Solution.Projects.Item(1).Globals["TauProjectLocation"] = @"C:\Tau\App.ttp";
+            Answering(() => m_vs.ClickButton("Trace Settings"), () => m_said.Count == 3, CheckBothAndOK);
+
+            Assert.Equal(new[] { "Trace Settings", "Trace Settings",
+                "Activating and deactivating the trace settings can only be performed while debugging.\nChanges ignored." }, m_said);
+            Assert.Empty(m_vs.EvaluatedStatements);
         }
     }
 }

@@ -223,6 +223,10 @@ namespace TauG2IntegrationAddin
         /// </summary>
         private void LocateInTau(bool bSilent)
         {
+            string strPath;
+            long lLine, lColumn;
+            TauG2ConnectUtilities.GetTextSelectionInfo(VSDTE, out strPath, out lLine, out lColumn);
+            TauG2ConnectUtilities.NavigateToTau(this, strPath, lLine, lColumn, bSilent);
         }
 
         /// <summary>
@@ -230,6 +234,7 @@ namespace TauG2IntegrationAddin
         /// </summary>
         private void ToggleAutolocate()
         {
+            ToggleTrace = !ToggleTrace;
         }
 
         /// <summary>
