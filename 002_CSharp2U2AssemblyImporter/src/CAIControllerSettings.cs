@@ -12,7 +12,6 @@ namespace CSharp2U2AssemblyImporter
     {
         private static CAIControllerSettings m_cInstance = new CAIControllerSettings();
 
-        private string m_strSettingsFilePath;
         private string m_strLogPath;
         private string m_strOutputU2Path;
         private bool m_bAddToRoot;
@@ -27,18 +26,17 @@ namespace CSharp2U2AssemblyImporter
 
         private CAIControllerSettings()
         {
-            m_strSettingsFilePath = "";
             m_strLogPath = ".";
             m_strOutputU2Path = ".";
             m_bAddToRoot = false;
         }
 
         /// <summary>
-        /// Keeps the settings file path; the values set from the command line stay as they are.
+        /// No settings file is read (the caller passes ""); the values set from the command line
+        /// stay as they are.
         /// </summary>
         public void Initialise(string settingsFilePath)
         {
-            m_strSettingsFilePath = settingsFilePath;
         }
 
         /// <summary>

@@ -43,7 +43,7 @@ namespace StudioAccessTypeLib
         public TtdProject(string path)
         {
             m_strPath = path;
-            m_cModel = new TtdModel(path);
+            m_cModel = new TtdModel();
         }
 
         public string GetPath() { return m_strPath; }

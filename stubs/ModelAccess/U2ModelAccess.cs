@@ -79,7 +79,7 @@ namespace U2ModelAccessTypeLib
         {
             if (!File.Exists(path))
                 throw new FileNotFoundException("Cannot load project " + path, path);
-            return new TtdModel(path);
+            return new TtdModel();
         }
     }
 
@@ -116,8 +116,6 @@ namespace U2ModelAccessTypeLib
             m_cModel = model;
             m_strMetaclass = metaclass;
         }
-
-        public string Metaclass { get { return m_strMetaclass; } }
 
         List<object> Items(string feature)
         {
@@ -320,8 +318,6 @@ namespace U2ModelAccessTypeLib
             m_strPath = System.IO.Path.GetFullPath(path);
         }
 
-        public string Path { get { return m_strPath; } }
-
         /// <summary>
         /// Writes the roots and all they own to the resource's path, one line an entity.
         /// </summary>
@@ -357,20 +353,16 @@ namespace U2ModelAccessTypeLib
         static readonly string[] s_arrStereotypes = { "@TTDCSharp@cSharpMSVCProject", "@TTDCppImport@cppImportSpecification",
             "@Predefined@openNamespace", "@Predefined@implicitInheritance", "@TTDCSharpPredefined@readonly" };
 
-        string m_strProjectPath;
         Dictionary<string, ITtdEntity> m_mapPredefined = new Dictionary<string, ITtdEntity>();
         public readonly List<TtdResource> Resources = new List<TtdResource>();
         public readonly List<TtdAgentCall> AgentCalls = new List<TtdAgentCall>();
         public readonly List<ITtdEntity> LocatedEntities = new List<ITtdEntity>();
 
-        public TtdModel(string projectPath)
+        public TtdModel()
             : base(null, "Model")
         {
             m_cModel = this;
-            m_strProjectPath = projectPath;
         }
-
-        public string ProjectPath { get { return m_strProjectPath; } }
 
         public virtual ITtdEntity New(string metaclass)
         {

@@ -156,11 +156,6 @@ namespace VisualStudio
                 .On("get_Selection", a => selection).Object;
         }
 
-        public void SaveDocument()
-        {
-            m_cDocumentEvents.Raise("DocumentSaved", m_cActiveDocument);
-        }
-
         public void ClickButton(string caption)
         {
             m_mapButtons[caption].Raise("Click", m_mapButtons[caption].Object, false);
@@ -205,12 +200,11 @@ namespace VisualStudio
         }
 
         /// <summary>
-        /// A project whose globals keep the values set, with the variables marked to persist.
+        /// A project whose globals keep the values set while Visual Studio runs.
         /// </summary>
         Project NewProject(string path)
         {
             Dictionary<string, object> values = new Dictionary<string, object>();
-            HashSet<string> persisting = new HashSet<string>();
             object globals = new CAutomationObject(typeof(Globals))
                 .On("get_VariableValue", a => {
                     if (!values.ContainsKey((string)a[0]))
@@ -219,7 +213,7 @@ namespace VisualStudio
                 })
                 .On("set_VariableValue", a => values[(string)a[0]] = a[1])
                 .On("get_VariableExists", a => values.ContainsKey((string)a[0]))
-                .On("set_VariablePersists", a => (bool)a[1] ? persisting.Add((string)a[0]) : persisting.Remove((string)a[0])).Object;
+                .On("set_VariablePersists", a => null).Object;
             string kind = path.EndsWith(".csproj") ? "{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}"
                 : path.EndsWith(".vcproj") ? "{8BC9CEB8-8B4A-11D0-8D11-00A0C91BC942}" : "";
             return (Project)new CAutomationObject(typeof(Project))
