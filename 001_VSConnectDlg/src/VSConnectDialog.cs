@@ -195,8 +195,10 @@ namespace VSConnectDlg
 
         private void vsList_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
         {
-            // The confirm button stays enabled only while exactly one row is selected.
+            // The confirm button stays enabled only while exactly one row is selected, and that row,
+            // chosen with the mouse or the keyboard, is the result.
             this.button1.Enabled = (this.vsList.SelectedItems.Count == 1) ? true : false;
+            this.m_nSelectedIndex = (this.vsList.SelectedItems.Count == 1) ? this.vsList.SelectedIndices[0] : -1;
         }
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -87,6 +87,20 @@ namespace TauG2.Tests
         }
 
         [Fact]
+        public void OkReportsTheRowSelectedWithTheKeyboard()
+        {
+            Assert.Equal(2, Show(delegate
+            {
+                // Arrow down to the last row: the message loop hands each key press to the focused list.
+                Message down = Message.Create(List.Handle, 0x100 /* WM_KEYDOWN */, (IntPtr)Keys.Down, IntPtr.Zero);
+                List.Focus();
+                for (int press = 0; press < 3; press++)
+                    List.PreProcessMessage(ref down);
+                Ok.PerformClick();
+            }));
+        }
+
+        [Fact]
         public void CancelReportsNoneEvenAfterAClickedRow()
         {
             Assert.Equal(-1, Show(delegate
