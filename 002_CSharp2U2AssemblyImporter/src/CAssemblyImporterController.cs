@@ -115,9 +115,7 @@ namespace CSharp2U2AssemblyImporter
                         cU2Creator.SetProject(asm, m_cParser.AssemblyNameToProjectMap[asm.FullName]);
                         if (!cU2Creator.CreateModelPool())
                         {
-                            // The parser's Assembly is the last one it loaded, so this names that
-                            // assembly rather than the one that failed.
-                            logWriter.WriteMessage(new CAIMessage(Settings.GetString("IDS_U2MODELERROR") + m_cParser.Assembly.CodeBase,
+                            logWriter.WriteMessage(new CAIMessage(Settings.GetString("IDS_U2MODELERROR") + asm.CodeBase,
                                 MessageTypes.Error, MessageSource.System));
                         }
                     }
@@ -152,7 +150,7 @@ namespace CSharp2U2AssemblyImporter
             {
                 Reader = new StreamReader(path);
             }
-            catch (IOException)
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
             {
                 CAILogWriter.Instance.WriteMessage(new CAIMessage(Settings.GetString("IDS_INPUTFILEACCESSERROR"), MessageTypes.Error, MessageSource.System));
                 return null;
@@ -164,6 +162,7 @@ namespace CSharp2U2AssemblyImporter
                 fileNameList.Add(fileName);
                 fileName = Reader.ReadLine();
             }
+            Reader.Close();
 
             return fileNameList;
 

@@ -195,6 +195,7 @@ namespace CSharp2U2AssemblyImporter
                 {
                     if (!StartTlbImp(inputTypeLibPath, samplDLL))
                     {
+                        info.Delete(true);
                         logWriter.WriteMessage(new CAIMessage(Settings.GetString("IDS_TLBIMPERROR"), MessageTypes.Error,
                             MessageSource.Parser));
                         return "";
@@ -211,6 +212,7 @@ namespace CSharp2U2AssemblyImporter
 
                         return samplDLL;
                     }
+                    info.Delete(true);
                 }
             }
             logWriter.WriteMessage(new CAIMessage(Settings.GetString("IDS_TLBIMPCONVERTERROR"), MessageTypes.Error, MessageSource.Parser));
@@ -247,10 +249,11 @@ namespace CSharp2U2AssemblyImporter
         private bool StartTlbImp(string inputTypeLibPath, string result)
         {
             RegistryValueKind valueKind;
+            RegistryKey frameworkKey = null;
 
             try
             {
-                RegistryKey frameworkKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\.NETFramework");
+                frameworkKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\.NETFramework");
 
                 if (frameworkKey == null)
                 {
@@ -308,12 +311,18 @@ namespace CSharp2U2AssemblyImporter
                 // Returns true once the process exits, regardless of its exit code; success is
                 // judged by whether a DLL appears.
                 tlbimpProcess.WaitForExit();
+                tlbimpProcess.Close();
 
                 return true;
             }
             catch (Exception e)
             {
                 logWriter.WriteException(e);
+            }
+            finally
+            {
+                if (frameworkKey != null)
+                    frameworkKey.Close();
             }
 
             return false;

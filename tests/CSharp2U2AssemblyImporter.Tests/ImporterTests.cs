@@ -1,5 +1,6 @@
 using System.CodeDom.Compiler;
 using System.IO;
+using System.Linq;
 using Microsoft.CSharp;
 using Xunit;
 
@@ -12,6 +13,8 @@ public class Top { }
 namespace Fixture
 {
     public interface IShape { void Draw(); }
+    public interface ISquare : IShape { }
+    internal class Hidden { }
     public struct Point { public int X; }
     public enum Color { Red, Green }
     public delegate void Handler(int code);
@@ -20,6 +23,7 @@ namespace Fixture
     public class Widget
     {
         public int Size { get; set; }
+        protected string Label { get; set; }
         public int this[int index] { get { return index; } }
         public event Handler Changed;
         public static bool operator ==(Widget a, Widget b) { return true; }
@@ -29,16 +33,17 @@ namespace Fixture
         const string FixtureU2 = "Fixture__Version=0.0.0.0__Culture=neutral__PublicKeyToken=null.u2";
         const string SystemXml = "System.Xml, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089";
 
-        static readonly string s_fixture = CompileFixture();
+        static readonly string s_fixture = Compile("Fixture", FixtureSource);
         readonly string m_folder = UserRun.NewTempFolder();
 
-        static string CompileFixture()
+        /// <summary>Compiles the source into a folder of its own, without the references beside it.</summary>
+        static string Compile(string name, string source, params string[] references)
         {
-            string fixture = Path.Combine(UserRun.NewTempFolder(), "Fixture.dll");
+            string assembly = Path.Combine(UserRun.NewTempFolder(), name + ".dll");
             CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromSource(
-                new CompilerParameters(new[] { "System.dll" }, fixture), FixtureSource);
+                new CompilerParameters(new[] { "System.dll" }.Concat(references).ToArray(), assembly), source);
             Assert.False(results.Errors.HasErrors);
-            return fixture;
+            return assembly;
         }
 
         /// <summary>Runs the importer on the input lines, the model files going to the test folder.</summary>
@@ -73,8 +78,10 @@ namespace Fixture
             Assert.StartsWith("Package Name=\"file://" + s_fixture + "\"\n", model);
             foreach (string line in new[] {
                 "\n  OwnedMember: Package Name=\"Fixture\"",
-                "\n    OwnedMember: Interface Name=\"IShape\"",
-                "\n    OwnedMember: Class Name=\"Widget\"",
+                "\n    OwnedMember: Interface Name=\"IShape\" Visibility=\"VkPublic\" IsAbstract=\"true\"\n      OwnedMember",
+                "\n    OwnedMember: Interface Name=\"ISquare\" Visibility=\"VkPublic\" IsAbstract=\"true\"\n      Generalization: Generalization Parent=\"ref: Fixture::IShape\"\n",
+                "\n    OwnedMember: Class Name=\"Hidden\"\n      Generalization: Generalization Parent=\"ref: ::System::Object\"\n      StereotypeInstance: InstanceExpr InstanceOf=\"ref:internal\"\n",
+                "\n    OwnedMember: Class Name=\"Widget\" Visibility=\"VkPublic\"\n      Generalization: Generalization Parent=\"ref: ::System::Object\"\n      OwnedMember",
                 "\n    OwnedMember: DataType Name=\"Point\"",
                 "\n    OwnedMember: DataType Name=\"Color\"",
                 "\n      Literal: Literal Name=\"Green\"",
@@ -83,7 +90,8 @@ namespace Fixture
                 "\n      FormalTemplateParameter: TypeTemplateParameter Name=\"T\" Metaclass=\"class\" Atleast=\"ref: Fixture::IShape\"",
                 "\n      OwnedMember: Operation Name=\"==\" Visibility=\"VkPublic\" OwnerScope=\"OskClassifier\"",
                 "\n        Parameter: Parameter Direction=\"DkReturn\" Type=\"ref: ::System::Boolean\"",
-                "\n      OwnedMember: Operation Name=\"[]\" Derived=\"true\"",
+                "\n      OwnedMember: Operation Name=\"[]\" Derived=\"true\" Visibility=\"VkPublic\"\n",
+                "\n      OwnedMember: Attribute Name=\"Label\" Derived=\"true\" Type=\"ref: ::System::String\"\n",
                 "\n        Parameter: Parameter Name=\"index\" Type=\"ref: ::System::Int32\"",
                 "\n      OwnedMember: Attribute Name=\"Size\" Derived=\"true\" Type=\"ref: ::System::Int32\"",
                 "\n      OwnedMember: Attribute Name=\"Changed\" Type=\"ref: Event<Fixture::Handler>\"" })
@@ -119,15 +127,19 @@ namespace Fixture
         public void FailingLinesAreReportedAndTheOthersStillImport()
         {
             string notAssembly = Path.Combine(m_folder, "list.txt");
-            string output = Import("", "p: " + notAssembly, "c: " + m_folder + "/My.tlb", "p: " + s_fixture, "p: " + s_fixture,
-                "a: Microsoft.VisualStudio.EnterpriseTools.TypeSystem");
+            // The model of an assembly whose dependency is missing cannot be made; the last line does not load.
+            string user = Compile("User", "public class User { public Dependency Field; }", Compile("Dependency", "public class Dependency { }"));
+            string output = Import("", "p: " + user, "c: " + m_folder + "/My.tlb", "p: " + s_fixture, "p: " + s_fixture,
+                "a: Microsoft.VisualStudio.EnterpriseTools.TypeSystem", "p: " + notAssembly);
 
             Assert.Contains("Warning (Parser): Cannot read the assembly " + notAssembly + "\nError (System): " + notAssembly + " cannot be loaded.\n", output);
             Assert.Contains("Error (Parser): Cannot run tlbimp.exe of the .NET Framework SDK.\n", output);
             Assert.Contains("Exception (Parser): System.ArgumentException: An item with the same key has already been added.", output);
             Assert.Contains("Error (System): " + s_fixture + " cannot be loaded.\n", output);
             Assert.Contains("Warning (Parser): The assembly Microsoft.VisualStudio.EnterpriseTools.TypeSystem cannot be imported and is skipped.\n", output);
-            Assert.Equal(new[] { m_folder + "/\\" + FixtureU2 }, File.ReadAllLines(Path.Combine(m_folder, "U2Files.txt")));
+            Assert.Contains("Error (System): Cannot create the model of the assembly file://" + user + "\n", output);
+            Assert.Equal(new[] { m_folder + "/\\User__Version=0.0.0.0__Culture=neutral__PublicKeyToken=null.u2", m_folder + "/\\" + FixtureU2 },
+                File.ReadAllLines(Path.Combine(m_folder, "U2Files.txt")));
         }
     }
 }

@@ -80,8 +80,10 @@ namespace CSharp2U2AssemblyImporter.U2Creator
                 throw new CAIModelCreatorException(new Exception(settings.GetString("IDS_CANNOTFIND_TEMPLTTP")));
 
             strFileName = Path.GetTempFileName();
-            // GetTempFileName creates an empty file; the project extension is appended to it, and
-            // any stale file with the combined name is removed before copying.
+            // GetTempFileName creates an empty file, which is removed; the project extension is
+            // appended to its name, and any stale file with the combined name is removed before
+            // copying.
+            File.Delete(strFileName);
             strFileName += Settings.Default.TauProjectExtention; 
 
             if (File.Exists(strFileName))
@@ -222,7 +224,7 @@ namespace CSharp2U2AssemblyImporter.U2Creator
                 conversions["Char"] = new PredefinedTypeInfo("::Predefined::Character", EditControlStr);
 
                 // Real
-                conversions["Decimal"] = new PredefinedTypeInfo("::Predefined::Integer", EditControl);
+                conversions["Decimal"] = new PredefinedTypeInfo("::Predefined::Real", EditControl);
                 conversions["Double"] = new PredefinedTypeInfo("::Predefined::Real", EditControl);
                 conversions["Single"] = new PredefinedTypeInfo("::Predefined::Real", EditControl);
 
@@ -612,8 +614,10 @@ namespace CSharp2U2AssemblyImporter.U2Creator
         /// <param name="entityInterface"></param>
         private void FillInterfaceSpecification(Type member, ITtdEntity entityInterface)
         {
-            // Set parent types
-            SetTypeAsParent(member.BaseType, entityInterface);
+            // Set parent types: an interface has no base type, its parents are the interfaces it
+            // extends
+            foreach (Type interfaceI in member.GetInterfaces())
+                SetTypeAsParent(interfaceI, entityInterface);
             SetVisibilityAndModifiers(member, entityInterface);
             if (member.IsGenericType)
                 SetGenericStructureParameters(member, entityInterface);
@@ -1081,11 +1085,7 @@ namespace CSharp2U2AssemblyImporter.U2Creator
         private void FillProperty(PropertyInfo info, ITtdEntity entityProperty)
         {
             entityProperty.SetValue("Type", "ref: " + GetU2Type(info.PropertyType));
-            // Property visibility is derived from the property's type, not from its accessors.
-            if (info.PropertyType.IsNestedPrivate)
-                entityProperty.SetValue("Visibility", "VkPrivate");
-            else if (info.PropertyType.IsPublic)
-                entityProperty.SetValue("Visibility", "VkPublic");
+            SetPropertyVisibility(info, entityProperty);
             if (info.CanRead)
             {
                 ITtdEntity getProc = pModel.New("Operation");
@@ -1105,7 +1105,9 @@ namespace CSharp2U2AssemblyImporter.U2Creator
         /// <param name="indexerEnity"></param>
         private void FillIndexer(PropertyInfo info, IEnumerable<ParameterInfo> indexerParams, ITtdEntity indexerEnity)
         {
-            SetVisibilityAndModifiers(info.PropertyType, indexerEnity);
+            SetPropertyVisibility(info, indexerEnity);
+            if (info.GetAccessors(true)[0].IsAbstract)
+                indexerEnity.SetValue("IsAbstract", "true");
             // Generated parameters
             foreach (ParameterInfo indexerParam in indexerParams)
             {
@@ -1485,9 +1487,22 @@ namespace CSharp2U2AssemblyImporter.U2Creator
                 entity.SetValue("IsAbstract", "true");
             else if (memberType.IsSealed)
                 entity.SetValue("Virtuality", "VkFinalized");
-            // Every visible type receives the "internal" stereotype, as this condition is written.
-            if (memberType.IsVisible)
+            if (memberType.IsNotPublic || memberType.IsNestedAssembly)
                 ApplyStereotype(entity, "internal");
+        }
+
+        /// <summary>
+        /// Set the visibility of a property or indexer from its most visible accessor
+        /// </summary>
+        /// <param name="info"></param>
+        /// <param name="entity"></param>
+        private void SetPropertyVisibility(PropertyInfo info, ITtdEntity entity)
+        {
+            MethodInfo[] accessors = info.GetAccessors(true);
+            if (Array.TrueForAll(accessors, accessor => accessor.IsPrivate))
+                entity.SetValue("Visibility", "VkPrivate");
+            else if (Array.Exists(accessors, accessor => accessor.IsPublic))
+                entity.SetValue("Visibility", "VkPublic");
         }
 
         /// <summary>
@@ -1645,10 +1660,9 @@ namespace CSharp2U2AssemblyImporter.U2Creator
         {
             if (type != null)
             {
-                // A type counts as nullable only if its name contains "Nullable" and it is a
-                // sealed generic type, which Nullable of T satisfies.
-                string nt = type.FullName ?? type.Name;
-                if (nt.Contains("Nullable") && type.IsGenericType && type.IsSealed)
+                // A type counts as nullable only if it is an instantiation of Nullable of T; a
+                // generic type with a nullable argument is not one.
+                if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Nullable<>))
                     return true;
             }
             return false;
