@@ -220,7 +220,7 @@ namespace TauG2.Tests
 
             m_vs.ClickButton("Autolocate");
             m_vs.OpenDocument(source, 12, 1);
-            m_vs.EnterBreakMode();
+            Assert.Equal(EnvDTE.dbgExecutionAction.dbgExecutionActionDefault, m_vs.EnterBreakMode());
             Assert.Single(model.LocatedEntities);
         }
 

@@ -156,7 +156,7 @@ namespace TauG2IntegrationAddin
 	        if (commandOutput.IndexOf("true") > -1){
 		        return DebugStatus.DebuggingAndInstr;
             }
-            if (commandOutput.IndexOf("CXX0017") > 1)
+            if (commandOutput.IndexOf("CXX0017") > -1)
             {
                 return DebugStatus.DllMismatch;
             }

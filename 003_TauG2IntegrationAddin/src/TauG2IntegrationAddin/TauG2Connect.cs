@@ -492,6 +492,7 @@ namespace TauG2IntegrationAddin
                        Microsoft.Win32.Registry.LocalMachine;
                     regkey = regkey.OpenSubKey(regkeyname);
                     FileName = (String)regkey.GetValue("ExecutablesDirectory");
+                    regkey.Close();
                     FileName += @"\vcs.exe";
                     //This will cause an exception when used on a machine wo Tau
                 }
@@ -506,7 +507,9 @@ namespace TauG2IntegrationAddin
 
             p.StartInfo.RedirectStandardOutput = false;
             p.StartInfo.FileName = FileName;
-            if (!p.Start())
+            bool started = false;
+            try { started = p.Start(); } catch (Exception) { }
+            if (!started)
             {
                 MessageBox.Show("Error spawning instance of Tau Developer.",
                     "Elvator Tau Integration Add-in", MessageBoxButtons.OK);
@@ -765,12 +768,12 @@ namespace TauG2IntegrationAddin
 
         public void OnEnterBreakMode(EnvDTE.dbgEventReason reason, ref EnvDTE.dbgExecutionAction executionAction)
         {
-            // Execution resumes after this handler whether or not locating runs.
-            executionAction = EnvDTE.dbgExecutionAction.dbgExecutionActionGo;
-
             if (!_addinInstance.ToggleTrace) {
                 return;
             }
+
+            // With autolocate on, execution resumes once the location is shown.
+            executionAction = EnvDTE.dbgExecutionAction.dbgExecutionActionGo;
 
             // 1. Switch to Tau Developer
             // 2. Invoke 'Locate in Tau' agent
