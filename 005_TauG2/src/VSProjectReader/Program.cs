@@ -15,8 +15,8 @@ namespace VSProjectReader
 
         /// <summary>
         /// Only runs with exactly four arguments (MSBuild bin path, project file, output file, log
-        /// file); any other count exits silently, and every exception is swallowed, so a failure
-        /// leaves no output file and no message.
+        /// file); any other count exits silently. A failure leaves no output file, writes the
+        /// exception to the log file and exits with code 1.
         /// </summary>
         static void Main(string[] args)
         {
@@ -35,8 +35,10 @@ namespace VSProjectReader
                     generateInfo.Generate();
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                Environment.ExitCode = 1;
+                File.WriteAllText(_logFile, e.ToString());
             }
         }
 
@@ -124,9 +126,9 @@ namespace VSProjectReader
                     {
                         if (content.Name == "Compile" && content.Include != null)
                         {
-                            // Item paths are taken as relative to the project's directory and
+                            // Item paths are taken as relative to the project's full directory and
                             // joined with a backslash.
-                            _compileInclude.Add(System.IO.Path.GetDirectoryName(_projectFile) + "\\" + DecodeFileName(content.Include));
+                            _compileInclude.Add(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(_projectFile)) + "\\" + DecodeFileName(content.Include));
                         }
                         if (content.Name == "Reference" && content.Include != null)
                         {
