@@ -24,16 +24,16 @@ namespace VSConnectDlg
         {
             // The flag tracks whether construction finished, so base disposal runs only when
             // InitializeComponent threw.
-            bool flag1 = false;
+            bool constructed = false;
             try
             {
                 this.m_nSelectedIndex = -1;
                 this.InitializeComponent();
-                flag1 = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag1)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -61,10 +61,9 @@ namespace VSConnectDlg
 
         private void DisposeComponents()
         {
-            System.ComponentModel.Container container1 = this.components;
-            if (container1 != null)
+            if (this.components != null)
             {
-                container1.Dispose();
+                this.components.Dispose();
             }
         }
 
@@ -88,7 +87,7 @@ namespace VSConnectDlg
             this.groupBox1.Controls.Add(this.vsList);
             this.groupBox1.Location = new Point(13, 38);
             this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new Size(609, 0xde);
+            this.groupBox1.Size = new Size(609, 222);
             this.groupBox1.TabIndex = 1;
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "Available instances...";
@@ -101,7 +100,7 @@ namespace VSConnectDlg
             this.vsList.MultiSelect = false;
             this.vsList.Name = "vsList";
             this.vsList.ShowGroups = false;
-            this.vsList.Size = new Size(0x25d, 0xc4);
+            this.vsList.Size = new Size(605, 196);
             this.vsList.TabIndex = 0;
             this.vsList.UseCompatibleStateImageBehavior = false;
             this.vsList.View = View.Details;
@@ -114,9 +113,9 @@ namespace VSConnectDlg
             this.columnHeader1.Text = "";
             this.columnHeader1.Width = this.vsList.Width;
             this.button1.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.button1.Location = new Point(0x1d0, 0x10a);
+            this.button1.Location = new Point(464, 266);
             this.button1.Name = "button1";
-            this.button1.Size = new Size(0x4b, 0x17);
+            this.button1.Size = new Size(75, 23);
             this.button1.TabIndex = 2;
             this.button1.Text = "Ok";
             this.button1.UseVisualStyleBackColor = true;
@@ -124,16 +123,16 @@ namespace VSConnectDlg
             this.button1.Enabled = false;
             this.button1.Click += new EventHandler(button1_Click);
             this.button2.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.button2.Location = new Point(0x221, 0x10a);
+            this.button2.Location = new Point(545, 266);
             this.button2.Name = "button2";
-            this.button2.Size = new Size(0x4b, 0x17);
+            this.button2.Size = new Size(75, 23);
             this.button2.TabIndex = 3;
             this.button2.Text = "Cancel";
             this.button2.UseVisualStyleBackColor = true;
             this.button2.Click += new EventHandler(button2_Click);
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x278, 0x12d);
+            base.ClientSize = new Size(632, 301);
             this.Controls.Add(this.button2);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.groupBox1);
@@ -152,9 +151,9 @@ namespace VSConnectDlg
         {
             if (this.vsList.SelectedItems.Count == 1)
             {
-                foreach (int num1 in this.vsList.SelectedIndices)
+                foreach (int index in this.vsList.SelectedIndices)
                 {
-                    this.m_nSelectedIndex = num1;
+                    this.m_nSelectedIndex = index;
                 }
             }
             else
@@ -197,11 +196,11 @@ namespace VSConnectDlg
         {
             // The confirm button stays enabled only while exactly one row is selected, and that row,
             // chosen with the mouse or the keyboard, is the result.
-            this.button1.Enabled = (this.vsList.SelectedItems.Count == 1) ? true : false;
+            this.button1.Enabled = this.vsList.SelectedItems.Count == 1;
             this.m_nSelectedIndex = (this.vsList.SelectedItems.Count == 1) ? this.vsList.SelectedIndices[0] : -1;
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
