@@ -18,25 +18,25 @@ namespace CSharp2U2AssemblyImporter
         public static void InternalMain(string InputFile, string OutputU2Path, string LogPath, bool AddToRoot)
         {
             CAILogWriter LogWriter = CAILogWriter.Instance;
-            CAIControllerSettings m_cSettings = null;
+            CAIControllerSettings cSettings = null;
             try
             {
-                m_cSettings = CAIControllerSettings.Instance;
+                cSettings = CAIControllerSettings.Instance;
 
                 // The log is created only when -log is given; without it, messages go wherever the
                 // log writer defaults.
                 if (LogPath != null)
                 {
-                    m_cSettings.LogPath = LogPath;
-                    LogWriter.CreateNewLog(m_cSettings.LogFileName);
+                    cSettings.LogPath = LogPath;
+                    LogWriter.CreateNewLog(cSettings.LogFileName);
                 }
                 if (OutputU2Path != null)
                 {
-                    m_cSettings.OutputU2Path = OutputU2Path;
+                    cSettings.OutputU2Path = OutputU2Path;
                 }
                 if (AddToRoot)
                 {
-                    m_cSettings.AddToRoot = true;
+                    cSettings.AddToRoot = true;
                 }
 
                 // An empty path is passed as the settings file path; the constructor feeds it to
@@ -47,13 +47,13 @@ namespace CSharp2U2AssemblyImporter
                 // The import runs on its own thread and Join blocks until it ends, so the finish
                 // message and log close happen only after all work is done.
                 Thread thrRun = new Thread(new ParameterizedThreadStart(cAIController.InitateController));
-                RunTreadParams culculateCircleThreadParam = new RunTreadParams();
-                culculateCircleThreadParam.inputPath = InputFile;
+                RunTreadParams threadParams = new RunTreadParams();
+                threadParams.inputPath = InputFile;
                 // The output file name is appended to the -out value with no separator, so that
                 // value must end with a directory separator; a null -out yields just the file
                 // name.
-                culculateCircleThreadParam.outputPath = OutputU2Path + m_cSettings.OutputFileName;
-                thrRun.Start(culculateCircleThreadParam);
+                threadParams.outputPath = OutputU2Path + cSettings.OutputFileName;
+                thrRun.Start(threadParams);
 
                 thrRun.Join();
 
@@ -88,7 +88,7 @@ namespace CSharp2U2AssemblyImporter
                               opt.Options["in"].IsSet ? opt.Options["in"].Value : null,
                               opt.Options["out"].IsSet ? opt.Options["out"].Value : null,
                               opt.Options["log"].IsSet ? opt.Options["log"].Value : null,
-                              opt.Options["root"].IsSet ? true : false);
+                              opt.Options["root"].IsSet);
 
             // The exit code is zero whatever happened during the import.
             return 0;

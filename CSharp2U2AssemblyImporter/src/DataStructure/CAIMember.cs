@@ -354,7 +354,7 @@ namespace CSharp2U2AssemblyImporter.DataStructure
             {
                 if (info is Type)
                 {
-                    System.Type typeDer = (System.Type)(object)info;
+                    System.Type typeDer = (System.Type)info;
                     if (typeDer.BaseType != null)
                     {
                         // Only direct subclasses of Delegate or MulticastDelegate count, which

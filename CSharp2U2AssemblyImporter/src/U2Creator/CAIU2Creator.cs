@@ -315,10 +315,10 @@ namespace CSharp2U2AssemblyImporter.U2Creator
                 public string _predefinedType;
                 public string _stereotype;
 
-                public PredefinedTypeInfo(string s1, string s2)
+                public PredefinedTypeInfo(string predefinedType, string stereotype)
                 {
-                    _predefinedType = s1;
-                    _stereotype = s2;
+                    _predefinedType = predefinedType;
+                    _stereotype = stereotype;
                 }
             }
         }
@@ -888,7 +888,7 @@ namespace CSharp2U2AssemblyImporter.U2Creator
                 else if (methodInfo.Name == "Finalize" && methodInfo.Attributes == (MethodAttributes.Family | MethodAttributes.Virtual | MethodAttributes.HideBySig))
                 {
                     showReturnVal = false;
-                    eOperation.SetValue("Name", "~" + ((MethodInfo)(object)methodInfo).DeclaringType.Name);
+                    eOperation.SetValue("Name", "~" + methodInfo.DeclaringType.Name);
                 }
                 else
                     eOperation.SetValue("Name", methodInfo.Name);
@@ -1027,7 +1027,7 @@ namespace CSharp2U2AssemblyImporter.U2Creator
             {
                 if (showReturnParam)
                 {
-                    string strU2Type = GetU2Type(((MethodInfo)(object)infoBase).ReturnParameter.ParameterType);
+                    string strU2Type = GetU2Type(((MethodInfo)infoBase).ReturnParameter.ParameterType);
                     // Void return types get no return parameter.
                     if (strU2Type != "::System::Void")
                     {
@@ -1384,7 +1384,7 @@ namespace CSharp2U2AssemblyImporter.U2Creator
             // Conversion operators are named after their return type and get a conversion
             // stereotype with no separate return parameter.
             if (nImpl == 1 || nImpl == 2)
-                strConstrName = GetGenericClassName(((MethodInfo)(object)info).ReturnType.FullName ?? ((MethodInfo)(object)info).ReturnType.Name);
+                strConstrName = GetGenericClassName(((MethodInfo)info).ReturnType.FullName ?? ((MethodInfo)info).ReturnType.Name);
             switch (nImpl)
             {
                 case 1: // Explicit type converstion
