@@ -172,13 +172,13 @@ namespace TauG2IntegrationAddin
         /// </summary>
         private string getCommandWindowText()
         {
-            EnvDTE.TextDocument textDoc = (EnvDTE.TextDocument)m_pCommandWindow.TextDocument;
-            EnvDTE.TextPoint start = (EnvDTE.TextPoint) textDoc.StartPoint;
-            EnvDTE.TextPoint end = (EnvDTE.TextPoint) textDoc.EndPoint;
+            EnvDTE.TextDocument textDoc = m_pCommandWindow.TextDocument;
+            EnvDTE.TextPoint start = textDoc.StartPoint;
+            EnvDTE.TextPoint end = textDoc.EndPoint;
             if (start == null || end == null)
 	            return null;
-            EnvDTE.EditPoint startpos = (EnvDTE.EditPoint) start.CreateEditPoint();
-	        EnvDTE.EditPoint endpos = (EnvDTE.EditPoint) end.CreateEditPoint();
+            EnvDTE.EditPoint startpos = start.CreateEditPoint();
+	        EnvDTE.EditPoint endpos = end.CreateEditPoint();
 
             if (startpos == null || endpos==null)
               return null;

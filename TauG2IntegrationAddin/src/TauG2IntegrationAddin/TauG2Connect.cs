@@ -487,7 +487,7 @@ namespace TauG2IntegrationAddin
                     String regkeyname;
                     // Builds "SOFTWARE\Elvator\Tau\4.2". OpenSubKey returns null for a missing
                     // key, so GetValue throws and the catch below reports Tau as not installed.
-                    regkeyname = "SOFTWARE\\Elvator\\Tau\\" + 4 + '.' + 2;
+                    regkeyname = "SOFTWARE\\Elvator\\Tau\\" + TauG2.VersionInfo.MajorNumber + '.' + TauG2.VersionInfo.MinorNumber;
                     Microsoft.Win32.RegistryKey regkey =
                        Microsoft.Win32.Registry.LocalMachine;
                     regkey = regkey.OpenSubKey(regkeyname);
@@ -778,10 +778,10 @@ namespace TauG2IntegrationAddin
             // 1. Switch to Tau Developer
             // 2. Invoke 'Locate in Tau' agent
             bool handled = false;
-            object guid = true;
-            object input = new object();
+            object varIn = true;
+            object varOut = new object();
             _addinInstance.Exec("TauG2IntegrationAddin.TauG2Connect.LocateInTau", vsCommandExecOption.vsCommandExecOptionDoDefault, 
-                ref guid, ref input, ref handled);
+                ref varIn, ref varOut, ref handled);
         }
     }
     #endregion
@@ -799,10 +799,10 @@ namespace TauG2IntegrationAddin
         /// </summary>
         public void OnClick(CommandBarButton ctrl, ref bool cancelDefault) {
             bool handled=false;
-            object guid=new object();
-            object input=new object();
+            object varIn=new object();
+            object varOut=new object();
             _addinInstance.Exec("TauG2IntegrationAddin.TauG2Connect.ToggleAutolocate", vsCommandExecOption.vsCommandExecOptionDoDefault,
-                ref guid, ref input, ref handled);
+                ref varIn, ref varOut, ref handled);
         }
     }
 
@@ -883,8 +883,8 @@ namespace TauG2IntegrationAddin
                 }
                 pDbg.m_strLogFilePath = logFilePath;
             }
-            CTraceDialog pii = new CTraceDialog(addin.GetDeveloperModel());
-            pii.ShowDialog();
+            CTraceDialog dlgTrace = new CTraceDialog(addin.GetDeveloperModel());
+            dlgTrace.ShowDialog();
         }
 
         /// <summary>
@@ -934,7 +934,7 @@ namespace TauG2IntegrationAddin
         {
             try
             {
-                EnvDTE.Document vsDocument = (EnvDTE.Document)dte.ActiveDocument;
+                EnvDTE.Document vsDocument = dte.ActiveDocument;
                 EnvDTE.TextSelection vsTextSelection = (TextSelection)vsDocument.Selection;
 
                 // .Lower() !?!
@@ -1042,7 +1042,7 @@ namespace TauG2IntegrationAddin
                 return false;
             }
 
-            EnvDTE.StatusBar vsStatusBar = (EnvDTE.StatusBar)dte.StatusBar;
+            EnvDTE.StatusBar vsStatusBar = dte.StatusBar;
             // In silent mode a failed lookup leaves no trace in the UI.
             if (vsStatusBar != null && !bSilent)
             {

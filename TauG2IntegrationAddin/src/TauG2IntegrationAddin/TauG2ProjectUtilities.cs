@@ -327,7 +327,7 @@ namespace TauG2IntegrationAddin
                     {
                         ITtdProject project = wsp.GetProject(strTauProject);
                         if (project != null)
-                            wsp.SetActiveProject((ITtdProject)project);
+                            wsp.SetActiveProject(project);
                         else
                             instance.OpenProject(strTauProject);
                     }
