@@ -6,19 +6,19 @@ internal partial class Module1
 	}
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static bool gj;
+	internal static bool perProcessInitialized;
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static bool gl;
+	internal static bool nativeInitialized;
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static int gm;
+	internal static int appDomainCount;
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static bool gp;
+	internal static bool nativeInitializedByModule;
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static uint gv;
+	internal static uint __exit_list_size;
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal unsafe static delegate*<void>* gw;
+	internal unsafe static delegate*<void>* __onexitbegin_m;
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal unsafe static delegate*<void>* gx;
+	internal unsafe static delegate*<void>* __onexitend_m;
 	[System.Runtime.CompilerServices.FixedAddressValueType]
 	internal static uint __native_dllmain_reason;
 	[System.Runtime.CompilerServices.FixedAddressValueType]
@@ -82,17 +82,17 @@ internal partial class Module1
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-	public unsafe extern static int abd(ATL.aw* p0, HINSTANCE__* p1, uint p2);
+	public unsafe extern static int abd(ATL.CStringT* p0, HINSTANCE__* p1, uint p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-	public unsafe extern static void aek(ATL.ax* p0, int p1);
+	public unsafe extern static void aek(ATL.CSimpleStringT* p0, int p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-	public unsafe extern static void ael(ATL.ax* p0, int p1);
+	public unsafe extern static void ael(ATL.CSimpleStringT* p0, int p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
@@ -102,7 +102,7 @@ internal partial class Module1
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-	public unsafe extern static int aex(al* p0, IDispatch* p1);
+	public unsafe extern static int aex(ProjectPtr* p0, IDispatch* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
@@ -112,7 +112,7 @@ internal partial class Module1
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-	public unsafe extern static void ajf(std.dl* p0, std.dm* p1, std.dm* p2);
+	public unsafe extern static void ajf(std.DependencyList* p0, std.DependencyRecord* p1, std.DependencyRecord* p2);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
@@ -127,7 +127,7 @@ internal partial class Module1
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-	public unsafe extern static std.dm* ajj(Record* p0, uint p1);
+	public unsafe extern static std.DependencyRecord* ajj(Record* p0, uint p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]

@@ -139,12 +139,12 @@ internal partial class Module1
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-	public unsafe extern static sbyte* aqi(std.cg* p0);
+	public unsafe extern static sbyte* aqi(std.basic_string* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-	public unsafe extern static std.cg* aqj(std.cg* p0, std.cg* p1);
+	public unsafe extern static std.basic_string* aqj(std.basic_string* p0, std.basic_string* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -184,12 +184,12 @@ internal partial class Module1
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-	public unsafe extern static void aqm(std.cg* p0);
+	public unsafe extern static void aqm(std.basic_string* p0);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-	public unsafe extern static std.cg* aqj(std.cg* p0, sbyte* p1);
+	public unsafe extern static std.basic_string* aqj(std.basic_string* p0, sbyte* p1);
 
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[System.Runtime.InteropServices.DllImport("vsslnrd.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
@@ -1137,7 +1137,7 @@ internal partial class Module1
 
 	internal unsafe static int KeepCookieAlive(void* cookie)
 	{
-		System.GC.KeepAlive((object)int.MaxValue);
+		System.GC.KeepAlive(int.MaxValue);
 		return 0;
 	}
 
@@ -1146,7 +1146,7 @@ internal partial class Module1
 	{
 		// Cleanup is needed if one startup path ran and has not yet been cleared, or if the other
 		// ran while native startup is still uninitialised.
-		return (wn() && !gj) || (wo() && !gl && __native_startup_state == __enative_startup_state.__uninitialized);
+		return (wn() && !perProcessInitialized) || (wo() && !nativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized);
 	}
 
 	internal static void ResetUnloadCount()
@@ -1210,14 +1210,14 @@ internal partial class Module1
 	internal unsafe static int RunCleanup(void* cookie)
 	{
 		_exit_callback();
-		gj = false;
-		if (gp)
+		perProcessInitialized = false;
+		if (nativeInitializedByModule)
 		{
 			_cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			gp = false;
+			nativeInitializedByModule = false;
 		}
-		gl = false;
+		nativeInitialized = false;
 		return 0;
 	}
 
@@ -1238,7 +1238,7 @@ internal partial class Module1
 			{
 				// Only the last appdomain to unload (the counter reaching zero) runs the final
 				// native cleanup.
-				bool lastUnload = System.Threading.Interlocked.Decrement(ref gm) == 0;
+				bool lastUnload = System.Threading.Interlocked.Decrement(ref appDomainCount) == 0;
 				_app_exit_callback();
 				if (lastUnload)
 				{
@@ -1258,7 +1258,7 @@ internal partial class Module1
 	{
 		try
 		{
-			bool lastUnload = System.Threading.Interlocked.Decrement(ref gm) == 0;
+			bool lastUnload = System.Threading.Interlocked.Decrement(ref appDomainCount) == 0;
 			RunAppExitCallback();
 			if (lastUnload)
 			{
@@ -1297,7 +1297,7 @@ internal partial class Module1
 			}
 			finally
 			{
-				System.Threading.Interlocked.Increment(ref gm);
+				System.Threading.Interlocked.Increment(ref appDomainCount);
 				started = true;
 			}
 			xe(p);
@@ -1317,7 +1317,7 @@ internal partial class Module1
 			{
 				HandleUnloadFailure(p, null);
 			}
-			apw(GetHandleMessage((NativeHandleSlot*)p), (System.Exception)null);
+			apw(GetHandleMessage((NativeHandleSlot*)p), null);
 		}
 	}
 
@@ -1339,8 +1339,8 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal unsafe static NativeHandleSlot* AllocGcHandleSlot(NativeHandleSlot* p)
 	{
-		System.IntPtr intPtr = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-		*((int*)p) = (int)intPtr.ToPointer();
+		System.IntPtr handle = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+		*((int*)p) = (int)handle.ToPointer();
 		return p;
 	}
 
@@ -1352,8 +1352,8 @@ internal partial class Module1
 	internal unsafe static void FreeGcHandleSlot(NativeHandleSlot* p)
 	{
 		System.IntPtr value = new System.IntPtr(*((int*)p));
-		System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)value;
-		gCHandle.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)value;
+		handle.Free();
 		*((int*)p) = 0;
 	}
 
@@ -1365,16 +1365,16 @@ internal partial class Module1
 	internal unsafe static NativeHandleSlot* SetHandleMessage(NativeHandleSlot* p, System.String s)
 	{
 		System.IntPtr value = new System.IntPtr(*((int*)p));
-		System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)value;
-		gCHandle.Target = s;
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)value;
+		handle.Target = s;
 		return p;
 	}
 
 	internal unsafe static System.String GetHandleMessage(NativeHandleSlot* p)
 	{
 		System.IntPtr value = new System.IntPtr(*((int*)p));
-		System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)value;
-		return (System.String)gCHandle.Target;
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)value;
+		return (System.String)handle.Target;
 	}
 
 	internal unsafe static void RegisterAtExitCallback()
@@ -1401,15 +1401,14 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
 		// Returns 0 without allocating if the at-exit machinery could not be made ready.
-		if (EnsureAtExitReady() == flag)
+		if (EnsureAtExitReady())
 		{
-			System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
-			gw = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
-			gx = gw;
-			gv = 32u;
+			System.IntPtr table = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
+			__onexitbegin_m = (delegate*<void>*)_encode_pointer(table.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32u;
 			result = 1;
 		}
 		return result;
@@ -1422,11 +1421,10 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (EnsureAtExitReady() == flag)
+		if (EnsureAtExitReady())
 		{
-			System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
-			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
+			System.IntPtr table = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
+			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(table.ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32u;
 		}
@@ -1443,7 +1441,7 @@ internal partial class Module1
 		if (handleBits != 0)
 		{
 			System.IntPtr value = new System.IntPtr(handleBits);
-			return (System.ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(value);
+			return System.Runtime.InteropServices.GCHandle.FromIntPtr(value);
 		}
 		return null;
 	}
@@ -1691,7 +1689,7 @@ internal partial class Module1
 	/// <summary>
 	/// Returns 0 when no module holds the resource ID.
 	/// </summary>
-	internal unsafe static int LoadStringResource(ATL.aw* p, uint nID)
+	internal unsafe static int LoadStringResource(ATL.CStringT* p, uint nID)
 	{
 		HINSTANCE__* hInstance = afq(nID, 0);
 		if (hInstance != null)
@@ -1701,7 +1699,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal unsafe static char* GetStringBuffer(ATL.ax* p)
+	internal unsafe static char* GetStringBuffer(ATL.CSimpleStringT* p)
 	{
 		return (char*)*(int*)p;
 	}
@@ -1734,7 +1732,7 @@ internal partial class Module1
 	/// Raises E_POINTER instead of returning a null interface. The same rule applies to every
 	/// GetInterface overload below.
 	/// </summary>
-	internal unsafe static Project* GetInterface(al* p)
+	internal unsafe static Project* GetInterface(ProjectPtr* p)
 	{
 		if (*(int*)p == 0)
 		{
@@ -1744,7 +1742,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool IsNull(al* p, int @null)
+	internal unsafe static bool IsNull(ProjectPtr* p, int @null)
 	{
 		if (@null != 0)
 		{
@@ -1753,7 +1751,7 @@ internal partial class Module1
 		return *(int*)p == 0;
 	}
 
-	internal unsafe static DTE2* GetInterface(ba* p)
+	internal unsafe static DTE2* GetInterface(DTE2Ptr* p)
 	{
 		if (*(int*)p == 0)
 		{
@@ -1762,7 +1760,7 @@ internal partial class Module1
 		return (DTE2*)*(int*)p;
 	}
 
-	internal unsafe static _Solution* GetInterface(ah* p)
+	internal unsafe static _Solution* GetInterface(_SolutionPtr* p)
 	{
 		if (*(int*)p == 0)
 		{
@@ -1772,7 +1770,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool IsNotNull(ah* p, int @null)
+	internal unsafe static bool IsNotNull(_SolutionPtr* p, int @null)
 	{
 		if (@null != 0)
 		{
@@ -1781,7 +1779,7 @@ internal partial class Module1
 		return *(int*)p != 0;
 	}
 
-	internal unsafe static SolutionBuild* GetInterface(am* p)
+	internal unsafe static SolutionBuild* GetInterface(SolutionBuildPtr* p)
 	{
 		if (*(int*)p == 0)
 		{
@@ -1791,7 +1789,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool IsNotNull(am* p, int @null)
+	internal unsafe static bool IsNotNull(SolutionBuildPtr* p, int @null)
 	{
 		if (@null != 0)
 		{
@@ -1800,7 +1798,7 @@ internal partial class Module1
 		return *(int*)p != 0;
 	}
 
-	internal unsafe static SolutionConfigurations* GetInterface(ap* p)
+	internal unsafe static SolutionConfigurations* GetInterface(SolutionConfigurationsPtr* p)
 	{
 		if (*(int*)p == 0)
 		{
@@ -1810,7 +1808,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool IsNotNull(ap* p, int @null)
+	internal unsafe static bool IsNotNull(SolutionConfigurationsPtr* p, int @null)
 	{
 		if (@null != 0)
 		{
@@ -1819,7 +1817,7 @@ internal partial class Module1
 		return *(int*)p != 0;
 	}
 
-	internal unsafe static SolutionConfiguration* GetInterface(ar* p)
+	internal unsafe static SolutionConfiguration* GetInterface(SolutionConfigurationPtr* p)
 	{
 		if (*(int*)p == 0)
 		{
@@ -1829,7 +1827,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool IsNull(ar* p, int @null)
+	internal unsafe static bool IsNull(SolutionConfigurationPtr* p, int @null)
 	{
 		if (@null != 0)
 		{
@@ -1838,7 +1836,7 @@ internal partial class Module1
 		return *(int*)p == 0;
 	}
 
-	internal unsafe static SolutionContexts* GetInterface(aq* p)
+	internal unsafe static SolutionContexts* GetInterface(SolutionContextsPtr* p)
 	{
 		if (*(int*)p == 0)
 		{
@@ -1848,7 +1846,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool IsNull(aq* p, int @null)
+	internal unsafe static bool IsNull(SolutionContextsPtr* p, int @null)
 	{
 		if (@null != 0)
 		{
@@ -1857,7 +1855,7 @@ internal partial class Module1
 		return *(int*)p == 0;
 	}
 
-	internal unsafe static SolutionContext* GetInterface(at* p)
+	internal unsafe static SolutionContext* GetInterface(SolutionContextPtr* p)
 	{
 		if (*(int*)p == 0)
 		{
@@ -1867,7 +1865,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool IsNull(at* p, int @null)
+	internal unsafe static bool IsNull(SolutionContextPtr* p, int @null)
 	{
 		if (@null != 0)
 		{
@@ -1876,7 +1874,7 @@ internal partial class Module1
 		return *(int*)p == 0;
 	}
 
-	internal unsafe static Projects* GetInterface(an* p)
+	internal unsafe static Projects* GetInterface(ProjectsPtr* p)
 	{
 		if (*(int*)p == 0)
 		{
@@ -1886,7 +1884,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool IsNotNull(an* p, int @null)
+	internal unsafe static bool IsNotNull(ProjectsPtr* p, int @null)
 	{
 		if (@null != 0)
 		{
@@ -1895,7 +1893,7 @@ internal partial class Module1
 		return *(int*)p != 0;
 	}
 
-	internal unsafe static BuildDependencies* GetInterface(ao* p)
+	internal unsafe static BuildDependencies* GetInterface(BuildDependenciesPtr* p)
 	{
 		if (*(int*)p == 0)
 		{
@@ -1905,7 +1903,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool IsNotNull(ao* p, int @null)
+	internal unsafe static bool IsNotNull(BuildDependenciesPtr* p, int @null)
 	{
 		if (@null != 0)
 		{
@@ -1914,7 +1912,7 @@ internal partial class Module1
 		return *(int*)p != 0;
 	}
 
-	internal unsafe static BuildDependency* GetInterface(au* p)
+	internal unsafe static BuildDependency* GetInterface(BuildDependencyPtr* p)
 	{
 		if (*(int*)p == 0)
 		{
@@ -1924,7 +1922,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool IsNull(au* p, int @null)
+	internal unsafe static bool IsNull(BuildDependencyPtr* p, int @null)
 	{
 		if (@null != 0)
 		{
@@ -1933,7 +1931,7 @@ internal partial class Module1
 		return *(int*)p == 0;
 	}
 
-	internal unsafe static IVCCollection* GetInterface(bd* p)
+	internal unsafe static IVCCollection* GetInterface(IVCCollectionPtr* p)
 	{
 		if (*(int*)p == 0)
 		{
@@ -1943,7 +1941,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool IsNotNull(bd* p, int @null)
+	internal unsafe static bool IsNotNull(IVCCollectionPtr* p, int @null)
 	{
 		if (@null != 0)
 		{
@@ -1952,7 +1950,7 @@ internal partial class Module1
 		return *(int*)p != 0;
 	}
 
-	internal unsafe static VCConfiguration* GetInterface(aj* p)
+	internal unsafe static VCConfiguration* GetInterface(VCConfigurationPtr* p)
 	{
 		if (*(int*)p == 0)
 		{
@@ -1962,7 +1960,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool IsNull(aj* p, int @null)
+	internal unsafe static bool IsNull(VCConfigurationPtr* p, int @null)
 	{
 		if (@null != 0)
 		{
@@ -1972,7 +1970,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool IsNotNull(aj* p, int @null)
+	internal unsafe static bool IsNotNull(VCConfigurationPtr* p, int @null)
 	{
 		if (@null != 0)
 		{
@@ -1981,7 +1979,7 @@ internal partial class Module1
 		return *(int*)p != 0;
 	}
 
-	internal unsafe static VCProject* GetInterface(ak* p)
+	internal unsafe static VCProject* GetInterface(VCProjectPtr* p)
 	{
 		if (*(int*)p == 0)
 		{
@@ -1991,7 +1989,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool IsNotNull(ak* p, int @null)
+	internal unsafe static bool IsNotNull(VCProjectPtr* p, int @null)
 	{
 		if (@null != 0)
 		{
@@ -2004,7 +2002,7 @@ internal partial class Module1
 	/// Only a literal null (0) is accepted. Any other value raises E_POINTER after the pointer has
 	/// been cleared.
 	/// </summary>
-	internal unsafe static bi* InitEmpty(bi* p, int @null)
+	internal unsafe static VCProjectEnginePtr* InitEmpty(VCProjectEnginePtr* p, int @null)
 	{
 		*(int*)p = 0;
 		if (@null != 0)
@@ -2018,14 +2016,14 @@ internal partial class Module1
 	/// Hands ownership of the raw pointer to the caller and leaves the holder empty, without
 	/// releasing anything.
 	/// </summary>
-	internal unsafe static VCProjectEngine* Detach(bi* p)
+	internal unsafe static VCProjectEngine* Detach(VCProjectEnginePtr* p)
 	{
 		int engine = *(int*)p;
 		*(int*)p = 0;
 		return (VCProjectEngine*)engine;
 	}
 
-	internal unsafe static VCProjectEngine* GetInterface(bi* p)
+	internal unsafe static VCProjectEngine* GetInterface(VCProjectEnginePtr* p)
 	{
 		if (*(int*)p == 0)
 		{
@@ -2034,7 +2032,7 @@ internal partial class Module1
 		return (VCProjectEngine*)*(int*)p;
 	}
 
-	internal unsafe static VCPlatform* GetInterface(bj* p)
+	internal unsafe static VCPlatform* GetInterface(VCPlatformPtr* p)
 	{
 		if (*(int*)p == 0)
 		{
@@ -2044,7 +2042,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool IsNull(bj* p, int @null)
+	internal unsafe static bool IsNull(VCPlatformPtr* p, int @null)
 	{
 		if (@null != 0)
 		{
@@ -2110,7 +2108,7 @@ internal partial class Module1
 	/// current length. A shared buffer (refcount above 1) is always split off first, before any
 	/// growth is considered.
 	/// </summary>
-	internal unsafe static void PrepareWrite(ATL.ax* p, int nLength)
+	internal unsafe static void PrepareWrite(ATL.CSimpleStringT* p, int nLength)
 	{
 		ATL.CStringData* data = (ATL.CStringData*)(*(int*)p - 16);
 		int dataLength = *(int*)((nint)data + 4);
@@ -2157,7 +2155,7 @@ internal partial class Module1
 	/// The holder is cleared before the query. E_NOINTERFACE leaves it null without raising, and
 	/// every other failure raises.
 	/// </summary>
-	internal unsafe static al* AttachDispatch(al* s, IDispatch* p)
+	internal unsafe static ProjectPtr* AttachDispatch(ProjectPtr* s, IDispatch* p)
 	{
 		*(int*)s = 0;
 		int hresult = aex(s, p);
@@ -2174,7 +2172,7 @@ internal partial class Module1
 
 	internal unsafe static sbyte* GetErrorMessage(std.logic_error* p)
 	{
-		return aqi((std.cg*)((nint)p + 12));
+		return aqi((std.basic_string*)((nint)p + 12));
 	}
 
 	/// <summary>
@@ -2246,9 +2244,9 @@ internal partial class Module1
 	/// The dependency vector starts at word 73 of the project info. The name, path, configuration
 	/// and platform strings are at words 1, 9, 17 and 25.
 	/// </summary>
-	internal unsafe static std.dl* GetDependencies(vsslnrd.CProjectInfo* p)
+	internal unsafe static std.DependencyList* GetDependencies(vsslnrd.CProjectInfo* p)
 	{
-		return (std.dl*)((int*)p + 73u);
+		return (std.DependencyList*)((int*)p + 73u);
 	}
 
 	internal unsafe static void SetProjectName(vsslnrd.CProjectInfo* p, char* pszProjectName)
@@ -2275,7 +2273,7 @@ internal partial class Module1
 	/// Swaps the three vector pointers (first, last, end) with those of the given list, so the
 	/// storage changes hands without copying.
 	/// </summary>
-	internal unsafe static void SwapDependencies(vsslnrd.CProjectInfo* p, std.dl* dependencies)
+	internal unsafe static void SwapDependencies(vsslnrd.CProjectInfo* p, std.DependencyList* dependencies)
 	{
 		int* other = (int*)dependencies + 1u;
 		int* own = (int*)p + 73u + 1u;
@@ -2325,7 +2323,7 @@ internal partial class Module1
 		return (vsslnrd.IProjectInfo*)info;
 	}
 
-	internal unsafe static void TidyProjectList(std.dp* p)
+	internal unsafe static void TidyProjectList(std.ProjectList* p)
 	{
 		void* first = (void*)*(int*)((nint)p + 4);
 		if (first != null)
@@ -2341,12 +2339,12 @@ internal partial class Module1
 	/// Destroys the elements before freeing the storage, then resets all three pointers so the list
 	/// reads as empty.
 	/// </summary>
-	internal unsafe static void TidyDependencyList(std.dl* p)
+	internal unsafe static void TidyDependencyList(std.DependencyList* p)
 	{
-		std.dm* first = (std.dm*)*(int*)((nint)p + 4);
+		std.DependencyRecord* first = (std.DependencyRecord*)*(int*)((nint)p + 4);
 		if (first != null)
 		{
-			ajf(p, first, (std.dm*)*(int*)((nint)p + 8));
+			ajf(p, first, (std.DependencyRecord*)*(int*)((nint)p + 8));
 			delete((void*)*(int*)((nint)p + 4));
 		}
 		*(int*)((nint)p + 4) = 0;
@@ -2358,9 +2356,9 @@ internal partial class Module1
 	/// A first pointer past the last one is an invalid state and is reported before the iterator is
 	/// built.
 	/// </summary>
-	internal unsafe static std.df* BeginDependencies(std.dl* p, std.df* s)
+	internal unsafe static std.DependencyIterator* BeginDependencies(std.DependencyList* p, std.DependencyIterator* s)
 	{
-		std.dm* first = (std.dm*)*(int*)((nint)p + 4);
+		std.DependencyRecord* first = (std.DependencyRecord*)*(int*)((nint)p + 4);
 		*(int*)s = 0;
 		if ((uint)first > (uint)(*(int*)((nint)p + 8)))
 		{
@@ -2371,9 +2369,9 @@ internal partial class Module1
 		return s;
 	}
 
-	internal unsafe static std.df* EndDependencies(std.dl* p, std.df* s)
+	internal unsafe static std.DependencyIterator* EndDependencies(std.DependencyList* p, std.DependencyIterator* s)
 	{
-		std.dm* last = (std.dm*)*(int*)((nint)p + 8);
+		std.DependencyRecord* last = (std.DependencyRecord*)*(int*)((nint)p + 8);
 		*(int*)s = 0;
 		if ((uint)(*(int*)((nint)p + 4)) > (uint)last)
 		{
@@ -2389,7 +2387,7 @@ internal partial class Module1
 	/// reported as an invalid parameter.
 	/// </summary>
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool NotEqual(std.df* p, std.df* _Right)
+	internal unsafe static bool NotEqual(std.DependencyIterator* p, std.DependencyIterator* _Right)
 	{
 		uint container = (uint)(*(int*)p);
 		if (container == 0u || (int)container != *(int*)_Right)
@@ -2404,7 +2402,7 @@ internal partial class Module1
 		aja(p);
 	}
 
-	internal unsafe static uint ProjectListSize(std.dp* p)
+	internal unsafe static uint ProjectListSize(std.ProjectList* p)
 	{
 		uint first = (uint)(*(int*)((nint)p + 4));
 		int count;
@@ -2420,7 +2418,7 @@ internal partial class Module1
 		return (uint)count;
 	}
 
-	internal unsafe static vsslnrd.IProjectInfo** FillProjectSlots(std.dp* p, vsslnrd.IProjectInfo** _Ptr, uint _Count, vsslnrd.IProjectInfo** _Val)
+	internal unsafe static vsslnrd.IProjectInfo** FillProjectSlots(std.ProjectList* p, vsslnrd.IProjectInfo** _Ptr, uint _Count, vsslnrd.IProjectInfo** _Val)
 	{
 		uint remaining = _Count;
 		vsslnrd.IProjectInfo** dest = _Ptr;
@@ -2437,7 +2435,7 @@ internal partial class Module1
 		return (vsslnrd.IProjectInfo**)((int)(_Count * 4u) + (nint)_Ptr);
 	}
 
-	internal unsafe static uint DependencyListSize(std.dl* p)
+	internal unsafe static uint DependencyListSize(std.DependencyList* p)
 	{
 		uint first = (uint)(*(int*)((nint)p + 4));
 		int count;
@@ -2458,7 +2456,7 @@ internal partial class Module1
 	/// list is valid and empty even when the size check throws.
 	/// </summary>
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool ReserveDependencies(std.dl* p, uint _Capacity)
+	internal unsafe static bool ReserveDependencies(std.DependencyList* p, uint _Capacity)
 	{
 		*(int*)((nint)p + 4) = 0;
 		*(int*)((nint)p + 8) = 0;
@@ -2473,19 +2471,19 @@ internal partial class Module1
 		{
 			ajh();
 		}
-		std.dm* storage = ajj((Record*)p, _Capacity);
+		std.DependencyRecord* storage = ajj((Record*)p, _Capacity);
 		*(int*)((nint)p + 4) = (int)storage;
 		*(int*)((nint)p + 8) = (int)storage;
 		*(int*)((nint)p + 12) = (int)((int)_Capacity * 56 + (nint)storage);
 		return true;
 	}
 
-	internal unsafe static void ClearDependencyList(std.dl* p)
+	internal unsafe static void ClearDependencyList(std.DependencyList* p)
 	{
-		std.dm* first = (std.dm*)*(int*)((nint)p + 4);
+		std.DependencyRecord* first = (std.DependencyRecord*)*(int*)((nint)p + 4);
 		if (first != null)
 		{
-			ajf(p, first, (std.dm*)*(int*)((nint)p + 8));
+			ajf(p, first, (std.DependencyRecord*)*(int*)((nint)p + 8));
 			delete((void*)*(int*)((nint)p + 4));
 		}
 		*(int*)((nint)p + 4) = 0;
@@ -2511,7 +2509,7 @@ internal partial class Module1
 	/// <summary>
 	/// Frees only when the buffer has moved off the inline storage that follows the pointer.
 	/// </summary>
-	internal unsafe static void ReleaseTempBuffer(ATL.dv* p)
+	internal unsafe static void ReleaseTempBuffer(ATL.CTempBuffer* p)
 	{
 		if (*(int*)p != (nint)p + 4)
 		{
@@ -2524,7 +2522,7 @@ internal partial class Module1
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static void Deallocate(Record* p, std.dm* _Ptr, uint __unnamed001)
+	internal unsafe static void Deallocate(Record* p, std.DependencyRecord* _Ptr, uint __unnamed001)
 	{
 		delete((void*)_Ptr);
 	}
@@ -2544,7 +2542,7 @@ internal partial class Module1
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static void FreeTempBuffer(ATL.dv* p)
+	internal unsafe static void FreeTempBuffer(ATL.CTempBuffer* p)
 	{
 		free((void*)(*(int*)p));
 	}
@@ -2552,7 +2550,7 @@ internal partial class Module1
 	/// <summary>
 	/// A failed malloc raises E_OUTOFMEMORY instead of storing null.
 	/// </summary>
-	internal unsafe static void AllocateTempBuffer(ATL.dv* p, uint nBytes)
+	internal unsafe static void AllocateTempBuffer(ATL.CTempBuffer* p, uint nBytes)
 	{
 		char* buffer = (char*)malloc(nBytes);
 		if (buffer == null)
@@ -2586,7 +2584,7 @@ internal partial class Module1
 	/// Uses memmove, so overlapping source and destination are allowed. It returns the end of the
 	/// copied range.
 	/// </summary>
-	internal unsafe static vsslnrd.IProjectInfo** MoveProjectSlots(std.dp* p, vsslnrd.IProjectInfo** _First, vsslnrd.IProjectInfo** _Last, vsslnrd.IProjectInfo** _Ptr)
+	internal unsafe static vsslnrd.IProjectInfo** MoveProjectSlots(std.ProjectList* p, vsslnrd.IProjectInfo** _First, vsslnrd.IProjectInfo** _Last, vsslnrd.IProjectInfo** _Ptr)
 	{
 		uint count = (uint)(int)((nint)_Last - (nint)_First >> 2);
 		int byteCount = (int)count * 4;
@@ -2613,9 +2611,9 @@ internal partial class Module1
 		return start;
 	}
 
-	internal unsafe static void FillDependencies(std.dm* _First, std.dm* _Last, std.dm* _Val)
+	internal unsafe static void FillDependencies(std.DependencyRecord* _First, std.DependencyRecord* _Last, std.DependencyRecord* _Val)
 	{
-		std.dm* current = _First;
+		std.DependencyRecord* current = _First;
 		if (_First != _Last)
 		{
 			OwnedBuffer* secondValue = (OwnedBuffer*)((nint)_Val + 28);
@@ -2623,7 +2621,7 @@ internal partial class Module1
 			{
 				arf((OwnedBuffer*)current, (OwnedBuffer*)_Val);
 				arf((OwnedBuffer*)((nint)current + 28), secondValue);
-				current = (std.dm*)((nint)current + 56);
+				current = (std.DependencyRecord*)((nint)current + 56);
 			}
 			while (current != _Last);
 		}
@@ -2633,16 +2631,16 @@ internal partial class Module1
 	/// Copies from the back, so the destination can overlap past the source. Each record copies
 	/// both of its 28-byte strings.
 	/// </summary>
-	internal unsafe static std.dm* CopyDependenciesBackward(std.dm* _First, std.dm* _Last, std.dm* _Dest, std.random_access_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+	internal unsafe static std.DependencyRecord* CopyDependenciesBackward(std.DependencyRecord* _First, std.DependencyRecord* _Last, std.DependencyRecord* _Dest, std.random_access_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
 	{
-		std.dm* result = (std.dm*)((nint)_Dest - ((nint)_Last - (nint)_First) / 56 * 56);
-		std.dm* source = _Last;
+		std.DependencyRecord* result = (std.DependencyRecord*)((nint)_Dest - ((nint)_Last - (nint)_First) / 56 * 56);
+		std.DependencyRecord* source = _Last;
 		if (_First != _Last)
 		{
 			int distance = (int)((nint)_Dest - (nint)_Last);
 			do
 			{
-				source = (std.dm*)((nint)source - 56);
+				source = (std.DependencyRecord*)((nint)source - 56);
 				arf((OwnedBuffer*)(distance + (nint)source), (OwnedBuffer*)source);
 				OwnedBuffer* second = (OwnedBuffer*)((nint)source + 28);
 				arf((OwnedBuffer*)(distance + (nint)second), second);
@@ -2677,7 +2675,7 @@ internal partial class Module1
 	{
 		int current = *p;
 		int index = current - 1;
-		std.bk* links = (std.bk*)*(int*)s;
+		std.LinkList* links = (std.LinkList*)*(int*)s;
 		uint count;
 		if (links != null)
 		{
@@ -2689,7 +2687,7 @@ internal partial class Module1
 			count = 0u;
 		}
 		*p = (current == (int)count) ? 0 : (current + 1);
-		links = (std.bk*)*(int*)s;
+		links = (std.LinkList*)*(int*)s;
 		uint begin = (uint)(*(int*)((nint)links + 4));
 		// An out-of-range index, or no storage, is reported before the element is accessed.
 		if (begin == 0u || (uint)index >= (uint)(*(int*)((nint)links + 8) - (int)begin >> 2))
@@ -2699,7 +2697,7 @@ internal partial class Module1
 		return (u2dll.CeUntypedLink*)(index * 4 + *(int*)((nint)links + 4));
 	}
 
-	internal unsafe static uint LinkCount(std.bk* p)
+	internal unsafe static uint LinkCount(std.LinkList* p)
 	{
 		uint first = (uint)(*(int*)((nint)p + 4));
 		int count;
@@ -2714,7 +2712,7 @@ internal partial class Module1
 		return (uint)count;
 	}
 
-	internal unsafe static void DestroyLinks(std.bk* p, u2dll.CeUntypedLink* _First, u2dll.CeUntypedLink* _Last)
+	internal unsafe static void DestroyLinks(std.LinkList* p, u2dll.CeUntypedLink* _First, u2dll.CeUntypedLink* _Last)
 	{
 		u2dll.CeUntypedLink* current = _First;
 		if (_First != _Last)

@@ -33,31 +33,31 @@ using Microsoft.VisualC;
 [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct _variant_t { }
 [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct tagSAFEARRAY { }
 [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct tagVARIANT { }
-[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct ah { }
-[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct aj { }
-[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct ak { }
-[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct al { }
-[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct am { }
-[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct an { }
-[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct ao { }
-[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct ap { }
-[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct aq { }
-[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct ar { }
-[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct at { }
-[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct au { }
+[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct _SolutionPtr { }
+[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct VCConfigurationPtr { }
+[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct VCProjectPtr { }
+[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct ProjectPtr { }
+[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct SolutionBuildPtr { }
+[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct ProjectsPtr { }
+[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct BuildDependenciesPtr { }
+[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct SolutionConfigurationsPtr { }
+[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct SolutionContextsPtr { }
+[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct SolutionConfigurationPtr { }
+[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct SolutionContextPtr { }
+[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct BuildDependencyPtr { }
 [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct av { }
-[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct ba { }
-[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct bd { }
-[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct bi { }
-[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct bj { }
+[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct DTE2Ptr { }
+[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct IVCCollectionPtr { }
+[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct VCProjectEnginePtr { }
+[NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct VCPlatformPtr { }
 
 namespace ATL
 {
   [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct CAtlBaseModule { }
   [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct CStringData { }
-  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct aw { }
-  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct ax { }
-  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct dv { }
+  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct CStringT { }
+  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct CSimpleStringT { }
+  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct CTempBuffer { }
   [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct eg { }
 }
 
@@ -86,19 +86,19 @@ namespace std
   [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct _Nonscalar_ptr_iterator_tag { }
   [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct _Range_checked_iterator_tag { }
   [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct bb { }
-  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct bk { }
+  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct LinkList { }
   [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB]
   internal struct bl
   {
     [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct _Node { }
   }
   [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct bn { }
-  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct cg { }
-  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct df { }
+  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct basic_string { }
+  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct DependencyIterator { }
   [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct dh { }
-  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct dl { }
-  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct dm { }
-  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct dp { }
+  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct DependencyList { }
+  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct DependencyRecord { }
+  [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct ProjectList { }
   [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB] internal struct dr { }
   [NativeCppClass][MiscellaneousBits(0x40)][DebugInfoInPDB]
   internal struct du

@@ -19,23 +19,23 @@ namespace vsslnrd
     {
       try
       {
-        string str = original;
-        string str2 = "";
-        while (str.Length > 0)
+        string remaining = original;
+        string decoded = "";
+        while (remaining.Length > 0)
         {
           // Each "%XX" is replaced by the character whose code is the two hex digits, so "a%20b"
           // becomes "a b".
-          int length = str.IndexOf('%');
-          string str3 = (length <= 0) ? ((length < 0) ? str : "") : str.Substring(0, length);
-          str2 = str2 + str3;
+          int percentSignIndex = remaining.IndexOf('%');
+          string prefix = (percentSignIndex <= 0) ? ((percentSignIndex < 0) ? remaining : "") : remaining.Substring(0, percentSignIndex);
+          decoded = decoded + prefix;
           // Fewer than two characters after '%' or non-hex digits throw, and the input is then
           // returned unchanged.
-          string str4 = (length >= 0) ? ((char)short.Parse(str.Substring(length + 1, 2), System.Globalization.NumberStyles.AllowHexSpecifier)).ToString() : "";
-          str2 = str2 + str4;
+          string decodedChar = (percentSignIndex >= 0) ? ((char)short.Parse(remaining.Substring(percentSignIndex + 1, 2), System.Globalization.NumberStyles.AllowHexSpecifier)).ToString() : "";
+          decoded = decoded + decodedChar;
           // Skips '%' and both digits.
-          str = ((length >= 0) ? str.Substring(length + 3) : "");
+          remaining = ((percentSignIndex >= 0) ? remaining.Substring(percentSignIndex + 3) : "");
         }
-        return str2;
+        return decoded;
       }
       catch (Exception)
       {
